@@ -9,7 +9,6 @@ using DDTek.Oracle;
 using LANDANEX.RP.IDAL;
 using LANDANEX.Framework.DAL;
 using LANDANEX.RP.DAL;
-using Raltetec.Tools.UtilityLib.Utility;
 using LANDANEX.RP.UI.BasicUIC;
 namespace LANDANEX.RP.DAL
 {

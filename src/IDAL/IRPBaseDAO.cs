@@ -1,6 +1,4 @@
 using System.Data;
-using LANDANEX.DAL;
-using LANDANEX.RP.Common;
 using System.Collections.Generic;
 using LANDANEX.RP.UI.BasicUIC;
 

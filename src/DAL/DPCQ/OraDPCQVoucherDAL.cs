@@ -290,7 +290,7 @@ namespace LANDANEX.RP.DAL.DPCQ
 
                 // AMT is decimal with scale 2 and precision 16, for example 12345.67 has 7 digits
                 // with 2 after the point.
-                para = new OracleParameter("@AMT", OracleDbType.Int32);
+                para = new OracleParameter("@AMT", OracleDbType.Number);
                 para.Size = 22;
                 para.Precision = 16;
                 para.Scale = 2;

@@ -1134,36 +1134,37 @@ namespace LANDANEX.RP.DAL.DV
                         {
                             // A new detail model is built for each row.
                             dvDetailVoucherModel = new DVDetailVoucherModel();
-                            dvDetailVoucherModel.DIREPAYITEMID = base.GetIntFieldValue(dvVoucherTable.Rows[0], "DIREPAYITEMID");
-                            dvDetailVoucherModel.DIREPAYID = base.GetIntFieldValue(dvVoucherTable.Rows[0], "DIREPAYID");
-                            dvDetailVoucherModel.DIGEST = dvVoucherTable.Rows[0]["DIGEST"].ToString();
-                            dvDetailVoucherModel.PAYTYPE = base.GetIntFieldValue(dvVoucherTable.Rows[0], "PAYTYPE");
-                            dvDetailVoucherModel.BDGALLOW = base.GetIntFieldValue(dvVoucherTable.Rows[0], "BDGALLOW");
-                            dvDetailVoucherModel.FUNDSOURCE = base.GetIntFieldValue(dvVoucherTable.Rows[0], "FUNDSOURCE");
-                            dvDetailVoucherModel.FUNDSOURCECLASS = base.GetIntFieldValue(dvVoucherTable.Rows[0], "FUNDSOURCECLASS");
-                            dvDetailVoucherModel.BDGTYPE = base.GetIntFieldValue(dvVoucherTable.Rows[0], "BDGTYPE");
-                            dvDetailVoucherModel.BDGLEVEL = base.GetIntFieldValue(dvVoucherTable.Rows[0], "BDGLEVEL");
-                            dvDetailVoucherModel.EXPTYPE = base.GetIntFieldValue(dvVoucherTable.Rows[0], "EXPTYPE");
-                            dvDetailVoucherModel.EXPECONOMIC = base.GetIntFieldValue(dvVoucherTable.Rows[0], "EXPECONOMIC");
-                            dvDetailVoucherModel.EXPFUNC = base.GetIntFieldValue(dvVoucherTable.Rows[0], "EXPFUNC");
-                            dvDetailVoucherModel.FUNDTYPE = base.GetIntFieldValue(dvVoucherTable.Rows[0], "FUNDTYPE");
-                            dvDetailVoucherModel.BDGAGENCY = base.GetIntFieldValue(dvVoucherTable.Rows[0], "BDGAGENCY");
-                            dvDetailVoucherModel.CCID = base.GetIntFieldValue(dvVoucherTable.Rows[0], "CCID");
-                            dvDetailVoucherModel.BDGSECTOR = base.GetIntFieldValue(dvVoucherTable.Rows[0], "BDGSECTOR");
-                            dvDetailVoucherModel.PLANGENTYPE = base.GetIntFieldValue(dvVoucherTable.Rows[0], "PLANGENTYPE");
-                            dvDetailVoucherModel.AGENCYBANK = base.GetIntFieldValue(dvVoucherTable.Rows[0], "AGENCYBANK");
-                            dvDetailVoucherModel.CLEARINGBANK = base.GetIntFieldValue(dvVoucherTable.Rows[0], "CLEARINGBANK");
-                            dvDetailVoucherModel.PLANTYPE = base.GetIntFieldValue(dvVoucherTable.Rows[0], "PLANTYPE");
-                            dvDetailVoucherModel.BDGYEAR = dvVoucherTable.Rows[0]["BDGYEAR"].ToString();
-                            dvDetailVoucherModel.BDGDOCNO = dvVoucherTable.Rows[0]["BDGDOCNO"].ToString();
-                            dvDetailVoucherModel.SENDDOCTIME = dvVoucherTable.Rows[0]["SENDDOCTIME"].ToString();
-                            dvDetailVoucherModel.PROGRAMCODE = dvVoucherTable.Rows[0]["PROGRAMCODE"].ToString();
-                            dvDetailVoucherModel.PROGRAMNAME = dvVoucherTable.Rows[0]["PROGRAMNAME"].ToString();
-                            dvDetailVoucherModel.AMT = base.GetDecimalFieldValue(dvVoucherTable.Rows[0], "AMT");
-                            dvDetailVoucherModel.APPLID = base.GetIntFieldValue(dvVoucherTable.Rows[0], "APPLID");
+                            dvDetailVoucherModel.DIREPAYITEMID = base.GetIntFieldValue(dvVoucherTable.Rows[i], "DIREPAYITEMID");
+                            dvDetailVoucherModel.DIREPAYID = base.GetIntFieldValue(dvVoucherTable.Rows[i], "DIREPAYID");
+                            dvDetailVoucherModel.DIGEST = dvVoucherTable.Rows[i]["DIGEST"].ToString();
+                            dvDetailVoucherModel.PAYTYPE = base.GetIntFieldValue(dvVoucherTable.Rows[i], "PAYTYPE");
+                            dvDetailVoucherModel.BDGALLOW = base.GetIntFieldValue(dvVoucherTable.Rows[i], "BDGALLOW");
+                            dvDetailVoucherModel.FUNDSOURCE = base.GetIntFieldValue(dvVoucherTable.Rows[i], "FUNDSOURCE");
+                            dvDetailVoucherModel.FUNDSOURCECLASS = base.GetIntFieldValue(dvVoucherTable.Rows[i], "FUNDSOURCECLASS");
+                            dvDetailVoucherModel.BDGTYPE = base.GetIntFieldValue(dvVoucherTable.Rows[i], "BDGTYPE");
+                            dvDetailVoucherModel.BDGLEVEL = base.GetIntFieldValue(dvVoucherTable.Rows[i], "BDGLEVEL");
+                            dvDetailVoucherModel.EXPTYPE = base.GetIntFieldValue(dvVoucherTable.Rows[i], "EXPTYPE");
+                            dvDetailVoucherModel.EXPECONOMIC = base.GetIntFieldValue(dvVoucherTable.Rows[i], "EXPECONOMIC");
+                            dvDetailVoucherModel.EXPFUNC = base.GetIntFieldValue(dvVoucherTable.Rows[i], "EXPFUNC");
+                            dvDetailVoucherModel.FUNDTYPE = base.GetIntFieldValue(dvVoucherTable.Rows[i], "FUNDTYPE");
+                            dvDetailVoucherModel.BDGAGENCY = base.GetIntFieldValue(dvVoucherTable.Rows[i], "BDGAGENCY");
+                            dvDetailVoucherModel.CCID = base.GetIntFieldValue(dvVoucherTable.Rows[i], "CCID");
+                            dvDetailVoucherModel.BDGSECTOR = base.GetIntFieldValue(dvVoucherTable.Rows[i], "BDGSECTOR");
+                            dvDetailVoucherModel.PLANGENTYPE = base.GetIntFieldValue(dvVoucherTable.Rows[i], "PLANGENTYPE");
+                            dvDetailVoucherModel.AGENCYBANK = base.GetIntFieldValue(dvVoucherTable.Rows[i], "AGENCYBANK");
+                            dvDetailVoucherModel.CLEARINGBANK = base.GetIntFieldValue(dvVoucherTable.Rows[i], "CLEARINGBANK");
+                            dvDetailVoucherModel.PLANTYPE = base.GetIntFieldValue(dvVoucherTable.Rows[i], "PLANTYPE");
+                            dvDetailVoucherModel.BDGYEAR = dvVoucherTable.Rows[i]["BDGYEAR"].ToString();
+                            dvDetailVoucherModel.BDGDOCNO = dvVoucherTable.Rows[i]["BDGDOCNO"].ToString();
+                            dvDetailVoucherModel.SENDDOCTIME = dvVoucherTable.Rows[i]["SENDDOCTIME"].ToString();
+                            dvDetailVoucherModel.PROGRAMCODE = dvVoucherTable.Rows[i]["PROGRAMCODE"].ToString();
+                            dvDetailVoucherModel.PROGRAMNAME = dvVoucherTable.Rows[i]["PROGRAMNAME"].ToString();
+                            dvDetailVoucherModel.AMT = base.GetDecimalFieldValue(dvVoucherTable.Rows[i], "AMT");
+                            dvDetailVoucherModel.APPLID = base.GetIntFieldValue(dvVoucherTable.Rows[i], "APPLID");
 							// BILLID is a column only on detail rows. It is also written by the
 							// detail insert.
-							dvDetailVoucherModel.BILLID = base.GetIntFieldValue(dvVoucherTable.Rows[0], "BILLID");
+							dvDetailVoucherModel.BILLID = base.GetIntFieldValue(dvVoucherTable.Rows[i], "BILLID");
+                            dvVoucherModel.DvDetailVoucherModelList.Add(dvDetailVoucherModel);
                         }
                     }
                 }

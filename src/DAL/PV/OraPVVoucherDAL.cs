@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Collections.Generic;
 
-using LANDANEX.Framework.Utility;
 using LANDANEX.Framework.DTO;
 using LANDANEX.RP.Model.PV;
 using LANDANEX.RP.DAL.PV;

@@ -1,6 +1,4 @@
 using System.Data;
-using LANDANEX.DAL;
-using LANDANEX.RP.Common;
 using LANDANEX.RP.Model.Clear;
 using LANDANEX.RP.IDAL;
 using LANDANEX.RP.IDAL.Clear;

@@ -1,8 +1,4 @@
-using LANDANEX.EnumSpace;
 
-using LANDANEX.PT.DataAccessComponent;
-using LANDANEX.Framework.DataAccess;
-using LANDANEX.RP.Model.MIS;
 
 namespace LANDANEX.RP.UI.BasicUIC
 {

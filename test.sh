@@ -1,0 +1,12 @@
+#!/bin/sh
+# Builds the solution and runs every test: installs the Debian packages it needs when they are missing,
+# (re)creates the database, and runs the tests under Xvfb and Mono.
+set -e
+cd "$(dirname "$0")"
+PACKAGES="mono-devel libmono-system-windows-forms4.0-cil libmono-system-data4.0-cil xvfb xauth mariadb-server"
+if ! command -v mono >/dev/null || ! command -v mysqld_safe >/dev/null || ! command -v xvfb-run >/dev/null; then
+  apt-get update && DEBIAN_FRONTEND=noninteractive apt-get install -y $PACKAGES
+fi
+./createdb.sh
+dotnet build LANDANEX.RP.sln
+xvfb-run -a dotnet test LANDANEX.RP.sln --no-build
