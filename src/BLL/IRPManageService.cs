@@ -1,10 +1,7 @@
 using System.Data;
 using System.Collections.Generic;
-using LANDANEX.DAL;
-using LANDANEX.Framework.BLL;
 using LANDANEX.RP.IDAL;
 using LANDANEX.RP.DAL;
-using LANDANEX.RP.Common;
 using LANDANEX.RP.UI.BasicUIC;
 
 namespace LANDANEX.RP.BLL

@@ -2,11 +2,7 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 
-using Raltetec.Tools.UtilityLib.CrossCutting;
-using Raltetec.Tools.UtilityLib.Collections;
 using Raltetec.Tools.UtilityLib.UI.ExceptionHandling;
-using LANDANEX.RP.IBusinessObject;
-using LANDANEX.RP.IBusinessObject.Clear;
 using LANDANEX.RP.IDAL.Clear;
 using LANDANEX.RP.Model.Clear;
 using LANDANEX.RP.DAL;

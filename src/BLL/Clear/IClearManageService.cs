@@ -1,11 +1,8 @@
 using System.Data;
-using LANDANEX.DAL;
-using LANDANEX.Framework.BLL;
 using LANDANEX.RP.IDAL;
 using LANDANEX.RP.IDAL.Clear;
 using LANDANEX.RP.DAL;
 using LANDANEX.RP.DAL.Clear;
-using LANDANEX.RP.Common;
 using LANDANEX.RP.Model.Clear;
 using LANDANEX.RP.BLL;
 using LANDANEX.RP.BLL.Clear;

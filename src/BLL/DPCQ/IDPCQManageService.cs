@@ -1,13 +1,10 @@
 using System.Data;
 using System.Collections.Generic;
-using LANDANEX.DAL;
-using LANDANEX.Framework.BLL;
 using LANDANEX.RP.IDAL;
 using LANDANEX.RP.IDAL.DPCQ;
 using LANDANEX.RP.DAL;
 using LANDANEX.RP.DAL.DPCQ;
 using LANDANEX.RP.Model.DPCQ;
-using LANDANEX.RP.Common;
 using LANDANEX.RP.BLL;
 using LANDANEX.RP.BLL.DPCQ;
 

@@ -3,19 +3,15 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 
-using LANDANEX.PT.DataLogDAL;
 using LANDANEX.RP.DAL;
 using LANDANEX.RP.IDAL;
-using LANDANEX.RP.IDAL.ICommon;
 using LANDANEX.RP.IDAL.PV;
 using LANDANEX.RP.Model;
 using LANDANEX.RP.Model.PV;
-using LANDANEX.RP.DAL.Common;
 using LANDANEX.RP.IDAL.DV;
 using LANDANEX.RP.Model.DV;
 using LANDANEX.PT.RULE.VchSerialRule;
 using LANDANEX.PT.RULE.VchSerialRule.BPO;
-using LANDANEX.RP.BLL.Common;
 #endregion
 
 namespace LANDANEX.RP.BLL.DV

@@ -1,13 +1,10 @@
 using System.Data;
 using System.Collections.Generic;
-using LANDANEX.DAL;
-using LANDANEX.Framework.BLL;
 using LANDANEX.RP.IDAL;
 using LANDANEX.RP.IDAL.DV;
 using LANDANEX.RP.DAL;
 using LANDANEX.RP.DAL.DV;
 using LANDANEX.RP.Model.DV;
-using LANDANEX.RP.Common;
 using LANDANEX.RP.BLL;
 using LANDANEX.RP.BLL.DV;
 

@@ -1,13 +1,10 @@
 using System.Data;
 using System.Collections.Generic;
-using LANDANEX.DAL;
-using LANDANEX.Framework.BLL;
 using LANDANEX.RP.IDAL;
 using LANDANEX.RP.IDAL.PV;
 using LANDANEX.RP.DAL;
 using LANDANEX.RP.DAL.PV;
 using LANDANEX.RP.Model.PV;
-using LANDANEX.RP.Common;
 using LANDANEX.RP.BLL;
 using LANDANEX.RP.BLL.PV;
 

@@ -6,10 +6,7 @@ using LANDANEX;
 
 using Infragistics.Win.UltraWinToolbars;
 using DDTek.Oracle;
-using LANDANEX.PT.SecurityService;
-using LANDANEX.PT.Log;
 using System.Xml.Xsl;
-using LANDANEX.PT.PUB;
 using LANDANEX.PT.RULE.VchSerialRule;
 
 namespace LANDANEX.RP.BLL.DT.ReadClearVoucher.Handler

@@ -7,19 +7,14 @@ using LANDANEX;
 using Infragistics.Win.UltraWinToolbars;
 using DDTek.Oracle;
 using System.Collections.Generic;
-using LANDANEX.PT.SecurityService;
-using LANDANEX.PT.Log;
 using System.Xml.Xsl;
 using System.Data;
-using LANDANEX.PT.PUB;
 using LANDANEX.PT.RULE.VchSerialRule;
 using System.Text;
 using LANDANEX.DC;
 using LANDANEX.RP.Model.DV;
 using LANDANEX.RP.BLL.PV;
 using Raltetec.Tools.DAC;
-using LANDANEX.RP.Model.EOS;
-using LANDANEX.RP.BLL.EOS;
 using LANDANEX.RP.Model;
 using LANDANEX.Framework;
 
@@ -127,9 +122,10 @@ namespace LANDANEX.RP.BLL.DT.ReadClearVoucher.Handler
                     return 0;
                 }
                 #endregion
+                bool saved = false;
                 try
                 {
-
+                this.BeginTransaction();
                 #region 删除原有数据
                 if (oldClearId != 0)
                 {
@@ -243,13 +239,21 @@ namespace LANDANEX.RP.BLL.DT.ReadClearVoucher.Handler
                 }
                 #endregion
 
-
+                this.CommitTranction();
+                saved = true;
                 return clearID;
                 }
                 catch(Exception e)
                 {
                     errMsg = e.Message;
                     return 0;
+                }
+                finally
+                {
+                    if (!saved)
+                    {
+                        this.RollbackTranction();
+                    }
                 }
             }
             catch (Exception e)
