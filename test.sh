@@ -3,8 +3,9 @@
 # (re)creates the database, and runs the tests under Xvfb and Mono.
 set -e
 cd "$(dirname "$0")"
-PACKAGES="mono-devel libmono-system-windows-forms4.0-cil libmono-system-data4.0-cil xvfb xauth mariadb-server"
-if ! command -v mono >/dev/null || ! command -v mysqld_safe >/dev/null || ! command -v xvfb-run >/dev/null; then
+PACKAGES="mono-devel libmono-system-windows-forms4.0-cil libmono-system-data4.0-cil xvfb xauth mariadb-server python3-pyftpdlib"
+if ! command -v mono >/dev/null || ! command -v mysqld_safe >/dev/null || ! command -v xvfb-run >/dev/null \
+  || ! /usr/bin/python3 -c "import pyftpdlib" 2>/dev/null; then
   apt-get update && DEBIAN_FRONTEND=noninteractive apt-get install -y $PACKAGES
 fi
 ./createdb.sh
