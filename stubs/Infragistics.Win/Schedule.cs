@@ -18,6 +18,12 @@ namespace Infragistics.Win.UltraWinSchedule
         public int NonAutoSizeHeight { get; set; }
         public string NullDateLabel { get; set; }
 
+        public DateTime DateTime
+        {
+            get { return base.Value; }
+            set { Value = value; }
+        }
+
         public new string Format
         {
             get { return CustomFormat; }

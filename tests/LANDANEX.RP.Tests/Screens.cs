@@ -123,5 +123,83 @@ namespace LANDANEX.RP.Tests
             }
             return null;
         }
+
+        // Answers Mono's open or save file dialog with these files (true); false for any other form.
+        public static bool ChooseFiles(Form dialog, params string[] paths)
+        {
+            ComboBox name = null;
+            Button open = null;
+            foreach (Control control in dialog.Controls)
+            {
+                if (control.GetType() == typeof(ComboBox) && ((ComboBox)control).DropDownStyle != ComboBoxStyle.DropDownList)
+                {
+                    name = (ComboBox)control;
+                }
+                if (control is Button && (control.Text == "Open" || control.Text == "Save"))
+                {
+                    open = (Button)control;
+                }
+            }
+            if (name == null || open == null)
+            {
+                return false;
+            }
+            name.Text = paths.Length == 1 ? paths[0] : "\"" + string.Join("\" \"", paths) + "\"";
+            open.PerformClick();
+            return true;
+        }
+    }
+
+    // The test FTP server (Debian's python3-pyftpdlib), started once per test run on the address and account
+    // in Host.settings (FtpHost, FtpPort, FtpUser, FtpPassword); Start returns the folder it serves, emptied.
+    internal static class Ftp
+    {
+        private static string folder;
+
+        public static string Start()
+        {
+            if (folder != null)
+            {
+                return folder;
+            }
+            Func<string, string> setting = Raltetec.Tools.UtilityLib.ApplicationContext.AppParameters.Setting;
+            string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "rp-ftp-" + setting("FtpPort"));
+            if (System.IO.Directory.Exists(dir))
+            {
+                System.IO.Directory.Delete(dir, true);
+            }
+            System.IO.Directory.CreateDirectory(dir);
+            System.Diagnostics.Process server = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("/usr/bin/python3",
+                string.Format("-m pyftpdlib -i {0} -p {1} -u {2} -P {3} -w -d {4}", setting("FtpHost"), setting("FtpPort"), setting("FtpUser"), setting("FtpPassword"), dir))
+                { UseShellExecute = false, RedirectStandardError = true });
+            server.ErrorDataReceived += delegate { };
+            server.BeginErrorReadLine();
+            EventHandler stop = delegate
+            {
+                if (!server.HasExited)
+                {
+                    server.Kill();
+                }
+            };
+            AppDomain.CurrentDomain.DomainUnload += stop;
+            AppDomain.CurrentDomain.ProcessExit += stop;
+            for (int i = 0; ; i++)
+            {
+                try
+                {
+                    new System.Net.Sockets.TcpClient(setting("FtpHost"), int.Parse(setting("FtpPort"))).Close();
+                    break;
+                }
+                catch (System.Net.Sockets.SocketException)
+                {
+                    if (i == 100 || server.HasExited)
+                    {
+                        throw;
+                    }
+                    System.Threading.Thread.Sleep(100);
+                }
+            }
+            return folder = dir;
+        }
     }
 }

@@ -8,25 +8,12 @@ using System.Data.SqlClient;
 using System.Collections;
 
 using Raltetec.Tools.UtilityLib;
-using Raltetec.Tools.UtilityLib.Collections;
-using Raltetec.Tools.UtilityLib.CrossCutting;
-using Raltetec.Tools.UtilityLib.Reflection;
 using Raltetec.Tools.UtilityLib.UI;
 using Raltetec.Tools.UtilityLib.UI.ExceptionHandling;
 using Raltetec.Tools.UtilityLib.ApplicationContext;
 using LANDANEX.Framework;
 
-using LANDANEX.Framework.CommonUI;
-using LANDANEX.PM.BusinessObject.ProjectManage;
-using LANDANEX.PM.DataTransferObject.ProjectManage;
 using LANDANEX.RP.UI.BasicUIC;
-using LANDANEX.CA.DataTransferObject.CommonRegisterManageSubSys;
-using LANDANEX.RP.DataTransferObject;
-using LANDANEX.CA.BusinessObject.CommonRegisterManageSubSys;
-using LANDANEX.CA.IbusinessObject.CommonRegisterManageSubSys;
-using LANDANEX.MA.DataTransferObject.MainManageSubSys;
-using LANDANEX.MA.BusinessObject.MainManageSubSys;
-using LANDANEX.PM.IBusinessObject.ProjectManage;
 
 namespace LANDANEX.RP.UI.BasicForm
 {

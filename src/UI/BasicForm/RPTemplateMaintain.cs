@@ -15,7 +15,7 @@ namespace LANDANEX.RP.UI.BasicForm
     ///  窗体名称:RPTemplateMaintain
     ///  功能说明:模板维护界面
     /// </summary>
-    public partial class RPTemplateMaintain : LANDANEX.RP.UI.BasicUIC.RPRootForm
+    public partial class RPTemplateMaintain : LANDANEX.RP.UI.BasicForm.RPRootForm
     {
         /// <summary>
         /// rptemplatetype selects which templates are listed and is passed along with each update.

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using LANDANEX.RP.DE;
 
 namespace LANDANEX.RP.UI.BasicForm
 {

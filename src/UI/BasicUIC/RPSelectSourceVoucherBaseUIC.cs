@@ -1,19 +1,16 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Infragistics.Win.UltraWinTree;
 using LANDANEX.RP.UI.BasicForm;
 using LANDANEX.RP.BLL.PV;
 using FarPoint.Win.Spread;
 using LANDANEX.RP.UI.DV.UIC;
 using LANDANEX.WF.Model;
-using LANDANEX.RP.DTO;
 using LANDANEX.RP.BLL.DV;
 using LANDANEX.RP.Model.DV;
 using LANDANEX.RP.Model;
 using LANDANEX.PT;
 using LANDANEX.PT.FpSpeadControl;
-using LANDANEX.RP.UI.DV.UIC.DVSourceSumUIC;
 
 namespace LANDANEX.RP.UI.BasicUIC
 {

@@ -1,5 +1,4 @@
 using System;
-using GFM.App;
 using Raltetec.Tools.UtilityLib;
 namespace LANDANEX.RP.UI.BasicUIC
 {

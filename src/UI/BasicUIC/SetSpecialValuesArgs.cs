@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Infragistics.Win.UltraWinEditors;
-using LANDANEX.RP.DataModels.Common;
 
 namespace LANDANEX.RP.UI.BasicUIC
 {

@@ -9,7 +9,6 @@ using FarPoint.Win.Spread.Model;
 using FarPoint.Win;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinToolbars;
-using NordaTor.TMS.DevLibrary;
 using LANDANEX.RP.UI.DV.UIC;
 using LANDANEX.RP.UI.BasicUIC;
 using LANDANEX.RP.UI.BasicForm;

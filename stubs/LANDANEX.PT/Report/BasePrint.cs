@@ -38,6 +38,16 @@ namespace LANDANEX.PT.Report.FastReportNet
             document.PrintPage += PrintPage;
         }
 
+        // The caller's extra named values (a print date, ...), laid out as lines under the title.
+        public void SetValues(IDictionary<string, object> values)
+        {
+            int at = 1;
+            foreach (KeyValuePair<string, object> value in values)
+            {
+                lines.Insert(at++, new[] { value.Key, Convert.ToString(value.Value) });
+            }
+        }
+
         private void AddLines(DataTable table)
         {
             lines.Add(new[] { "" });

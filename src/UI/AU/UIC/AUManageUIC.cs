@@ -9,10 +9,8 @@ using System.Data;
 using FarPoint.Win.Spread;
 using Infragistics.Win.UltraWinToolbars;
 using Raltetec.Tools.DAC;
-using LANDANEX.RP.UI.Con.Reports;
 using System.Windows.Forms;
 using Infragistics.Win;
-using LANDANEX.RP.Model.CA;
 
 namespace LANDANEX.RP.UI.AU.UIC
 {

@@ -2,18 +2,14 @@ using System;
 using System.Globalization;
 using System.Text;
 using System.Windows.Forms;
-using LANDANEX.RP.DE;
 using LANDANEX.RP.IDAL;
 using LANDANEX.RP.UI.BasicUIC;
 using LANDANEX.WF.Model;
 using Raltetec.Tools.UtilityLib;
 using FarPoint.Win.Spread;
-using LANDANEX.RP.BLL.AU;
 using LANDANEX.RP.DAL;
 using LANDANEX.RP.UI.AU.Forms;
 using System.Xml;
-using UtilityLib;
-using LANDANEX.RP.UI.AU.UIForm;
 
 namespace LANDANEX.RP.UI.AU.UIC
 {
@@ -97,11 +93,10 @@ namespace LANDANEX.RP.UI.AU.UIC
                         return;
                     }
                 }
-                catch
+                catch (Exception ex)
                 {
-                    // errMsg keeps whatever SaveData last set. It is empty when Load fails on a
-                    // file before SaveData runs.
-                    this.ShowErrorMsg(string.Format("导入文件[{0}]时出现错误！错误信息：{1}", fileName[i],errMsg));
+                    // SaveData reports its own errors, so this catches a file that Load cannot read.
+                    this.ShowErrorMsg(string.Format("导入文件[{0}]时出现错误！错误信息：{1}", fileName[i],ex.Message));
                     RPDAO.RollbackTranction();
                     return;
                 }

@@ -11,12 +11,7 @@ using FarPoint.Win.Spread.Model;
 using System.Data.SqlTypes;
 
 using LANDANEX.RP.UI.BasicForm;
-using LANDANEX.RP.DataModels;
-using LANDANEX.RP.DataModels.Common;
-using LANDANEX.RP.PT.RP.Voucher.Receive.UIC;
-using LANDANEX.RP.UI.Basic.UIC;
 using LANDANEX.RP.UI.Clear.UIC;
-using LANDANEX.RP.DataModels.Processes;
 using LANDANEX.RP.UI.BasicUIC;
 
 namespace LANDANEX.RP.UI.CLEAR.Forms

@@ -4,9 +4,6 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Text;
 
-using LANDANEX.Common;
-using LANDANEX.Framework.Component;
-using LANDANEX.Framework.DTO.DC;
 using LANDANEX.RP.BLL;
 using LANDANEX.RP.BLL.Clear;
 using LANDANEX.RP.Model;
@@ -15,7 +12,6 @@ using LANDANEX.RP.UI.CLEAR.Forms;
 using LANDANEX.RP.UI.Clear.Forms;
 using LANDANEX.PT.FpSpeadControl;
 using LANDANEX.WF.Model;
-using LANDANEX.RP.BLL.Clear.CMP;
 using LANDANEX.RP.Model.Clear;
 using LANDANEX.PT.UIControl;
 

@@ -8,12 +8,10 @@ using LANDANEX.RP.UI.CLEAR.Forms;
 using LANDANEX.RP.UI.Clear.Forms;
 using LANDANEX.PT.UIControl;
 using LANDANEX.RP.BLL.Clear;
-using LANDANEX.CA.BLL;
 using System.Data;
 using LANDANEX.PT.FpSpeadControl;
 using Infragistics.Win.UltraWinToolbars;
 using LANDANEX.RP.UI.BasicUIC;
-using LANDANEX.PT.Tool;
 
 namespace LANDANEX.RP.UI.Clear.UIC
 {

@@ -15,11 +15,7 @@ using Infragistics.Win.Misc;
 using RPUIC = LANDANEX.RP.UI.DPCQ.UIC;
 
 using Raltetec.Tools.UtilityLib.UI.ExceptionHandling;
-using Raltetec.Tools.UtilityLib.UI.LogonAssistant;
-using NordaTor.TMS.DevLibrary.Windows.Forms.XMLFlowLayout;
-using ER = LANDANEX.RP.UI.CommonCoding;
 
-using LANDANEX.FrameWork.FrameReferences;
 
 #region 模块说明:
 /*  =======================================================================================

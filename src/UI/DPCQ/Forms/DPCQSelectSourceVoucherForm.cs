@@ -1,8 +1,6 @@
 using Infragistics.Win.UltraWinStatusBar;
 using LANDANEX.RP.UI.BasicForm;
 using Infragistics.Win.UltraWinToolbars;
-using FB.Service;
-using FB.VoucherEntity.LevelA;
 
 namespace LANDANEX.RP.UI.DPCQ.Forms
 {

@@ -7,8 +7,6 @@ using FarPoint.Win.Spread;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinToolbars;
 
-using LANDANEX.PT.DataAccessComponent;
-using LANDANEX.Framework.DataAccess;
 
 using LANDANEX.RP.UI.DPCQ.Forms;
 using LANDANEX.RP.BLL;
@@ -17,7 +15,6 @@ using LANDANEX.RP.UI.BasicUIC;
 using LANDANEX.RP.UI.BasicForm;
 using LANDANEX.PT.UIControl;
 using LANDANEX.PT.FpSpeadControl;
-using PT;
 
 
 namespace LANDANEX.RP.UI.DPCQ.UIC   

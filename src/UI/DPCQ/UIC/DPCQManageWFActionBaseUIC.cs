@@ -8,49 +8,28 @@ using System.IO;
 using FarPoint.Win.Spread;
 using LANDANEX.Framework.UI.BussinessBaseForm;
 using LANDANEX.PT.WFButtonCtrl;
-using LANDANEX.PT.WFService;
 using LANDANEX.WF.Model;
 using LANDANEX.PT.FpSpeadControl;
 using LANDANEX.RP.UI.DPCQ;
 using LANDANEX.RP.BLL.DPCQ;
 using LANDANEX.RP.Model.DPCQ;
 using LANDANEX.RP.UI.DPCQ.Forms;
-using LANDANEX.RP.BLL.BasicService;
 using LANDANEX.FM.BLL;
-using LANDANEX.FM.BLL.Common;
-using LANDANEX.FM.Model;
-using LANDANEX.PT.Query;
 using LANDANEX.DC;
-using LANDANEX.DC.Model.DataDictionary;
-using LANDANEX.DC.Model.Common;
 using LANDANEX.PT.Report.FastReportNet;
-using LANDANEX.DC.Model.GeneralLedger;
 
 using LANDANEX.PT.UI;
 using LANDANEX.PT.UIControl;
-using LANDANEX.Framework.UI.SysControl;
-using LANDANEX.VM.BLL.VmVouchersMain;
 using LANDANEX.VM.Model;
-using LANDANEX.DC.Model.IF;
-using LANDANEX.PT.BLL;
-using LANDANEX.AM.Model.Account;
 using Raltetec.Tools.DAC;
-using LANDANEX.DC.BLL;
-using LANDANEX.AM.BLL;
 using Raltetec.Tools.UtilityLib;
 using LANDANEX.DC.Model.Table;
 
 
-using LANDANEX.HRP.BLL.FrmControl;
-using LANDANEX.HRP.BLL.Rule;
 
 using LANDANEX.Framework.DTO;
-using LANDANEX.DC.BLL.DataDictionary;
-using LANDANEX.BC.BLL;
 
 using LANDANEX.PM.BLL.DT;
-using LANDANEX.PM.Model.DT;
-using LANDANEX.ST.BLL.Common;
 #endregion
 
 namespace LANDANEX.RP.UI.DPCQ.UIC
@@ -341,9 +320,9 @@ namespace LANDANEX.RP.UI.DPCQ.UIC
                         EData = GenerateEData(billID);
                         //导出到本地目录
                         filePath = Path.Combine(folderDlg.SelectedPath, string.Format("D{0}.xml", dpcqNo));
-                        // false overwrites any existing file of the same name. Encoding.Default is
-                        // the system ANSI code page, not UTF-8.
-                        using (StreamWriter sw = new StreamWriter(filePath, false, Encoding.Default))
+                        // false overwrites any existing file of the same name. The text is written in
+                        // GB2312, the encoding its XML declaration names.
+                        using (StreamWriter sw = new StreamWriter(filePath, false, Encoding.GetEncoding("GB2312")))
                         {
                             sw.WriteLine(EData);
                         }
@@ -538,8 +517,7 @@ where c.USERID='-1' and c.APPTYPE='EMPTY' and c.MENUID='-1' and lower(c.KEYCODE)
 
                 #region New
                 StringBuilder builder = new StringBuilder();
-                // The declaration says GB2312. Export writes with Encoding.Default, so the bytes
-                // only agree with the declaration when the machine's ANSI code page matches it.
+                // The declaration says GB2312; Export writes the file in that encoding.
                 builder.AppendLine("<?xml version=\"1.0\" encoding=\"GB2312\"?>");
                 // Header attributes come from the first row only and are not escaped. A quote, '<'
                 // or '&' in a bank or unit name would produce malformed XML.
@@ -842,21 +820,8 @@ where c.USERID='-1' and c.APPTYPE='EMPTY' and c.MENUID='-1' and lower(c.KEYCODE)
 
                     FPMainVoucher.ActiveSheet.RowHeader.Cells[DPCQManageForm.CurRow, 0].Text = FPMainVoucher.ActiveSheet.RowHeader.Cells[DPCQManageForm.CurRow, 0].Tag.ToString();
 
-                    //设置详细单据Sheet的隐藏字段的值
-                    colDPCQID = DPCQManageForm.DPCQManageUIC.DPCQDataGridStyleUIC.GetFieldVColNo(2, "DPCQID");
-                    colBillID = DPCQManageForm.DPCQManageUIC.DPCQDataGridStyleUIC.GetFieldVColNo(2, "BILLID");
-                    int colBillSeq = DPCQManageForm.DPCQManageUIC.DPCQDataGridStyleUIC.GetFieldVColNo(2, "BILLSEQ");
-                    for (int rowIndex = 0; rowIndex < FPDetailVoucher.ActiveSheet.RowCount; rowIndex++)
-                    {
-                        if (colDPCQID != -1)
-                        {
-                            FPDetailVoucher.ActiveSheet.Cells[rowIndex, colDPCQID].Text = dpcqId.ToString();
-                        }
-                        if (colBillID != -1)
-                        {
-                            FPDetailVoucher.ActiveSheet.Cells[rowIndex, colBillID].Text = billId.ToString();
-                        }
-                    }
+                    //重新查询详细单据，显示各明细保存后的DPCQID、BILLID和BILLSEQ
+                    DPCQManageForm.DPCQManageUIC.QueryDetailVouchers(DPCQManageForm.CurRow);
                 }
 
 
@@ -955,9 +920,6 @@ where c.USERID='-1' and c.APPTYPE='EMPTY' and c.MENUID='-1' and lower(c.KEYCODE)
                         }
                     }
                 }
-                // Success is set to true after the loop, which overwrites any failure recorded
-                // above; the error message stays, and only deleted IDs are returned.
-                boInvokeResult.Success = true;
                 return billIds;
             }
             catch (Exception exp)

@@ -9,22 +9,18 @@ using System.IO;
 
 using Infragistics.Win;
 using Infragistics.Win.Misc;
-using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinStatusBar;
 
 using Raltetec.Tools.DAC;
 
-using LANDANEX.Framework.Exceptions;
 using LANDANEX.Framework.DTO;
 using LANDANEX.WF;
 using LANDANEX.WF.Model;
 using LANDANEX.DC;
 using LANDANEX.VM;
 using LANDANEX.MA;
-using LANDANEX.AppFrameBase;
-using LANDANEX.AppFrameBase.Login;
 using LANDANEX.RP.Model.DV;
 
 

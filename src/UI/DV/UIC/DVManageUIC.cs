@@ -18,12 +18,10 @@ using System.Data;
 using LANDANEX.DC;
 using LANDANEX.Framework;
 using LANDANEX.FM.BLL.BaseInfo;
-using LANDANEX.RP.BLL.BaseInfo;
 using LANDANEX.RP.Model.DV;
-using LANDANEX.RP.Model.BaseInfo;
+using LANDANEX.RP.BLL;
 using LANDANEX.RP.BLL.DV;
-using LANDANEX.PT.QD;
-using LANDANEX.UtilityLib.GFBaseForm;
+using LANDANEX.PT;
 
 
 namespace LANDANEX.RP.UI.DV.UIC

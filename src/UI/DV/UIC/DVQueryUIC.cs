@@ -7,8 +7,6 @@ using LANDANEX.RP.UI.BasicUIC;
 using LANDANEX.RP.BLL;
 using LANDANEX.RP.BLL.DV;
 
-using LANDANEX.RP.UI.FormTemplate;
-using LANDANEX.RP.CommonObj;
 
 namespace LANDANEX.RP.UI.DV.UIC
 {

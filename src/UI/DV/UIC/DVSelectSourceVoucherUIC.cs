@@ -3,26 +3,20 @@ using System.Collections.Generic;
 using System.Data;
 using System.Reflection;
 using System.Windows.Forms;
-using Infragistics.Win.UltraWinTree;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win;
 using LANDANEX.RP.UI.BasicForm;
 using LANDANEX.RP.UI.DV.UIC;
-using LANDANEX.RP.UI.BasicForm.Forms;
 using LANDANEX.RP.UI.BasicUIC;
 using LANDANEX.RP.Model.DV;
-using LANDANEX.RP.Model.BD;
-using LANDANEX.RP.DTO;
 using LANDANEX.RP.BLL.DV;
 using LANDANEX.RP.BLL.PV;
-using LANDANEX.RP.BLL.BD;
 using LANDANEX.DC;
 using LANDANEX.PT;
 using LANDANEX.PT.FpSpeadControl;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
-using LANDANEX.PT.UIC;
 using LANDANEX.RP.UI.DV.UIC.DVSourceSumUIC;
 
 namespace LANDANEX.RP.UI.DV.UIC

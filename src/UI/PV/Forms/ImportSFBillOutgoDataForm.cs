@@ -10,33 +10,24 @@ using System.Diagnostics;
 
 using FarPoint.Win.Spread.CellType;
 
-using LANDANEX.Framework.Exceptions;
 
 using LANDANEX.PT.FpSpeadControl;
 
-using LANDANEX.Framework.BasicForm;
 using Raltetec.Tools.UtilityLib.UI.ExceptionHandling;
-using LANDANEX.Framework.ExceptionHandling;
-using LANDANEX.Framework.Util ;
 
 using LANDANEX.WF;
 using LANDANEX.WF.Model;
 
 using LANDANEX.CA;
-using LANDANEX.CA.Model;
 
 using LANDANEX.DC;
 using LANDANEX.DC.Model.Table;
-using LANDANEX.DC.Model.DataSource;
 
 using LANDANEX.VM;
 using LANDANEX.VM.Model;
 
-using LANDANEX.Framework.ApplicationValues;
-using LANDANEX.Framework.Context;
 using LANDANEX.RP.DAL.PV;
 
-using LANDANEX.Framework.ExceptionHandling.Handling_Impls;
 
 namespace LANDANEX.RP.UI.PV.Forms
 {
@@ -333,10 +324,8 @@ namespace LANDANEX.RP.UI.PV.Forms
                     break;
                     #endregion
                 case "确定":
-                    this.ImportData();
-
-                    // DialogResult OK is set after ImportData returns, whatever that method
-                    // reported.
+                    if (!this.ImportData())
+                        break;
                     base.DialogResult = DialogResult.OK;
                     base.Close();
                     break;
@@ -709,14 +698,14 @@ namespace LANDANEX.RP.UI.PV.Forms
         /// <summary>
         /// 导入数据
         /// </summary>
-        private void ImportData()
+        private bool ImportData()
         {
             try
             {
                 if (grdSource.ActiveSheet.RowCount == 0)
                 {
                     this.ShowInformationMsg("没有来源数据。");
-                    return;
+                    return false;
                 }
 
                 List<int> rowIndexList = new List<int>();
@@ -732,7 +721,7 @@ namespace LANDANEX.RP.UI.PV.Forms
                 if (rowIndexList.Count == 0)
                 {
                     ShowInformationMsg("请选择专户拨款单数据。");
-                    return;
+                    return false;
                 }
 
                 //读取并启动 工作流
@@ -752,7 +741,7 @@ namespace LANDANEX.RP.UI.PV.Forms
                 if (firstAction == null)
                 {
                     ShowInformationMsg("系统查询不到预算拨款凭证工作流的开始动作，请联系管理员调整系统配置。");
-                    return;
+                    return false;
                 }
 
                 //执行数据导入操作
@@ -773,7 +762,7 @@ namespace LANDANEX.RP.UI.PV.Forms
                     {
                         ShowErrorMsg("将数据保存到预算拨款凭证业务表时出现错误！\r\n错误信息：" + errMsg);
                         voucherDAL.RollbackTranction();
-                        return;
+                        return false;
                     }
 
                     //执行 预算拨款凭证 工作流的创建动作
@@ -783,19 +772,21 @@ namespace LANDANEX.RP.UI.PV.Forms
 
                     //提交事物 
                     voucherDAL.CommitTranction();
+                    return true;
                 }
                 catch (Exception ex)
                 {
                     voucherDAL.RollbackTranction();
 
                     this.ShowErrorMsg("导入数据时出现错误！错误信息：" + ex.Message);
-                    return;
+                    return false;
                 }
             }
             catch (Exception ex)
             {
                 this.ShowErrorMsg(Resource.ERROR_PV_61010, ex);
             }
+            return false;
         }
         #endregion
 

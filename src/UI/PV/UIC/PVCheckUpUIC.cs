@@ -1,13 +1,11 @@
 using System;
 
-using LANDANEX.DAL;
 using LANDANEX.DC;
 using LANDANEX.PT.UIControl;
 using LANDANEX.RP.BLL.PV;
 using LANDANEX.RP.UI.PV.Forms;
 using LANDANEX.Framework;
 using LANDANEX.RP.UI.BasicUIC;
-using LANDANEX.RP.Common;
 using System.Data;
 
 namespace LANDANEX.RP.UI.PV.UIC

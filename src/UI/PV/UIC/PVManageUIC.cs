@@ -6,16 +6,7 @@ using System.Windows.Forms;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using Infragistics.Win.UltraWinToolbars;
-using LANDANEX.Framework.BussinessEntity;
-using LANDANEX.Framework.Interface;
-using LANDANEX.Framework.Service;
-using LANDANEX.WF.Service;
 using LANDANEX.WF.Model;
-using LANDANEX.Framework.BOA;
-using LANDANEX.WF.BOD;
-using LANDANEX.DC.BOA;
-using LANDANEX.PT.BOA;
-using LANDANEX.PT.Service;
 using LANDANEX.PT.UIControl;
 using LANDANEX.DC;
 using LANDANEX.FM.BLL.BaseInfo;
@@ -24,10 +15,7 @@ using LANDANEX.RP.BLL.PV;
 using LANDANEX.RP.DAL.PV;
 using LANDANEX.RP.Model.PV;
 using LANDANEX.RP.UI.BasicUIC;
-using LANDANEX.RP.UI.VM.UIC;
-using LANDANEX.Framework.Util;
 using System.Collections.Generic;
-using LANDANEX.FB.Service;
 using ApplicationContext = LANDANEX.Framework.ApplicationContext;
 
 namespace LANDANEX.RP.UI.PV.UIC
@@ -1204,6 +1192,7 @@ namespace LANDANEX.RP.UI.PV.UIC
                     if (this.FPMainVoucher.ActiveSheet.Cells[e.Range.Row, this.BillGenTypeColIndex.Value].Tag.ToString() == "0")
                     {
                         this.FPDetailVoucher.ActiveSheet.RowCount = 0;
+                        this.BussnessForm.CurRow = e.Range.Row;
                         return;
                     }
 
@@ -2018,18 +2007,20 @@ namespace LANDANEX.RP.UI.PV.UIC
 
                 string tempStr = "";
 
-                // Sheet column col + 1 receives query column col, because column 0 is the check
-                // column. The query must return exactly one row in sheet column order. If it
-                // returns no rows, Rows[0] throws.
+                // Each query column goes to the sheet column of its code; a coded column comes back as
+                // CODE_1 (the text shown) and CODE_2 (the id, skipped). If it returns no rows, Rows[0] throws.
                 for (int col = 0; col < voucherInfo.Columns.Count; col++)
                 {
+                    string code = voucherInfo.Columns[col].ColumnName;
+                    int sheetCol = this.RPDataGridStyleUIC.GetFieldVColNo((int)(LANDANEX.PT.FpSpeadControl.ColumnType.Main), code.EndsWith("_1") ? code.Substring(0, code.Length - 2) : code);
+                    if (sheetCol == -1) continue;
                     tempStr = voucherInfo.Rows[0][col].ToString();
                     if (!tempStr.Equals("[]"))
                     {
-                        this.FPMainVoucher.ActiveSheet.Cells[fpSelectedRowIndex, col + 1].Text = tempStr;
+                        this.FPMainVoucher.ActiveSheet.Cells[fpSelectedRowIndex, sheetCol].Text = tempStr;
                     }
 
-                    this.FPMainVoucher.ActiveSheet.Cells[fpSelectedRowIndex, col + 1].Locked = true;
+                    this.FPMainVoucher.ActiveSheet.Cells[fpSelectedRowIndex, sheetCol].Locked = true;
                 }
 
                 this.FPMainVoucher.ActiveSheet.RowHeader.Cells[fpSelectedRowIndex, (int)LANDANEX.PT.FpSpeadControl.FixColumn.colCurrentRecord].Text = this.FPMainVoucher.ActiveSheet.RowHeader.Cells[fpSelectedRowIndex, (int)LANDANEX.PT.FpSpeadControl.FixColumn.colCurrentRecord].Tag.ToString();

@@ -7,20 +7,16 @@ using LANDANEX.PT.WFButtonCtrl;
 using LANDANEX.RP.UI.PV.Forms;
 using LANDANEX.PT.Report;
 using LANDANEX.WF.Model;
-using LANDANEX.Framework.Util;
 using LANDANEX.VM.Model;
 using LANDANEX.DC.Model.Table;
 using LANDANEX.RP.Model.PV;
 using LANDANEX.RP.UI.BasicUIC;
-using LANDANEX.RP.Service.PV;
-using LANDANEX.RP.Service;
 using LANDANEX.RP.UI.BasicForm;
 using LANDANEX.PT.FpSpeadControl;
 using FarPoint.Win.Spread;
 using System.Windows.Forms;
 using LANDANEX.DC;
 using LANDANEX.Framework.DTO;
-using LANDANEX.DTODefine;
 using LANDANEX.VM;
 using LANDANEX.PT.Report.FastReportNet;
 using LANDANEX.Framework.UI;
@@ -423,10 +419,7 @@ namespace LANDANEX.RP.UI.PV.UIC
                         }
                         else
                         {
-                            // The answer to the question is not checked, and true is returned
-                            // whatever the user chooses.
-                            base.ShowQuestionMsg(string.Format("确定要删除当前的{0}吗？", PVManageForm.PVManageUIC.VoucherDefineInfo.VoucherName));
-                            return true;
+                            return base.ShowQuestionMsg(string.Format("确定要删除当前的{0}吗？", PVManageForm.PVManageUIC.VoucherDefineInfo.VoucherName)) == DialogResult.OK;
                         }
                 }
             }

@@ -1,5 +1,4 @@
 using System;
-using LANDANEX.RP.DE;
 using LANDANEX.RP.IDAL;
 using LANDANEX.RP.BLL.PV;
 using LANDANEX.RP.BLL;

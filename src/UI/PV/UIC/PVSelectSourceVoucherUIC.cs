@@ -12,22 +12,16 @@ using Infragistics.Win.UltraWinToolbars;
 
 using LANDANEX.DC;
 using LANDANEX.Framework;
-using LANDANEX.Framework.Exception;
-using LANDANEX.IVFramework.VouGrid.Class;
 using LANDANEX.PT.DC;
 using LANDANEX.PT.FpSpeadControl;
 using LANDANEX.RP.BLL.PV;
-using LANDANEX.RP.BLL.RPSendInfo;
 using LANDANEX.RP.UI.BasicUIC;
 using LANDANEX.RP.UI.BasicForm;
 using LANDANEX.RP.UI.PV.Forms;
+using LANDANEX.RP.UI.DV.UIC;
 using LANDANEX.RP.UI.PV.UIC.PVSourceSumUIC;
-using LANDANEX.VM.DTO;
-using LANDANEX.WF.BLL.WorkFlow;
-using LANDANEX.WF.DTO.WorkFlow;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
-using LANDANEX.PT.InteractionBase;
 
 namespace LANDANEX.RP.UI.PV.UIC
 {

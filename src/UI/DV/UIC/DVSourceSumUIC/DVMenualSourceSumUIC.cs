@@ -8,12 +8,9 @@ using Infragistics.Win;
 using LANDANEX.RP.Model.DV;
 using FarPoint.Win.Spread;
 using LANDANEX.Framework;
-using LANDANEX.RP.Model.PM;
 using LANDANEX.PT.FpSpeadControl.util;
-using LANDANEX.RP.Model.RM;
 using Raltetec.Tools.UtilityLib;
 using System.Data.Common;
-using LANDANEX.RP.DataAccess.DA;
 namespace LANDANEX.RP.UI.DV.UIC.DVSourceSumUIC
 {
     /// <summary>

@@ -4,15 +4,12 @@ using System.Text;
 using System.Data;
 using System.Windows.Forms;
 using System.Collections;
-using Infragistics.Win.UltraWinDataSource;
 
 using LANDANEX.PT;
 using LANDANEX.PT.DC;
 using LANDANEX.PT.UIControl;
 using LANDANEX.PT.FpSpeadControl;
-using LANDANEX.PT.OverAllProcess;
 using LANDANEX.RP.UI.BasicUIC;
-using LANDANEX.PT.OverAllProcess.Model;
 using LANDANEX.RP.Model.DV;
 using LANDANEX.DC;
 using LANDANEX.DC.Model.Element;
@@ -21,7 +18,6 @@ using LANDANEX.DC.Model.VM;
 using LANDANEX.VM.Model.DBO;
 
 
-using LANDANEX.RP.UI.DV.UIC.AbilityAccessUic;
 using LANDANEX.RP.BLL.DV;
 
 

@@ -2,14 +2,12 @@ using System;
 using System.Collections.Generic;
 
 using LANDANEX.PT.UIControl;
-using LANDANEX.RP.UI.CA.Forms;
 using LANDANEX.RP.UI.DV.UIC.DVSourceSumUIC;
 using LANDANEX.RP.BLL;
 using LANDANEX.RP.UI.BasicUIC;
 using LANDANEX.Framework;
 using Infragistics.Win.UltraWinToolbars;
 using LANDANEX.RP.Model.DV;
-using LANDANEX.RP.Model.CA;
 using Raltetec.Tools.DAC;
 
 

@@ -5,7 +5,6 @@ using LANDANEX.RP.UI.PV.Forms;
 using LANDANEX.DC;
 using LANDANEX.PT.FpSpeadControl;
 using LANDANEX.Framework;
-using LANDANEX.DAL;
 using System.Windows.Forms;
 
 namespace LANDANEX.RP.UI.PV.UIC.PVSourceSumUIC
@@ -281,14 +280,14 @@ namespace LANDANEX.RP.UI.PV.UIC.PVSourceSumUIC
                 }
                 else
                 {
-                    // Any plan type other than 18 or 19, or an empty cell, returns an empty SQL
-                    // string instead of the query.
-                    return "";
+                    // Any plan type other than 18 or 19, or an empty cell, leaves the query as it is,
+                    // without the payee account.
+                    return querySQL;
                 }
             }
             else
             {
-                return "";
+                return querySQL;
             }
         }
         #endregion

@@ -6,17 +6,8 @@ using FarPoint.Win.Spread;
 
 using LANDANEX.DC;
 using LANDANEX.CA;
-using LANDANEX.CA.BOP.Workflow;
-using LANDANEX.RP.BOP.Workflow;
 using LANDANEX.PT;
 using LANDANEX.PT.FpSpeadControl;
-using LANDANEX.PT.Workflow;
-using LANDANEX.RP.BOP;
-using LANDANEX.RP.Workflow;
-using LANDANEX.UT;
-using LANDANEX.RP.Model.Contacts;
-using LANDANEX.BC;
-using LANDANEX.Framework.IBLL;
 using LANDANEX.RP.UI.PV.Forms;
 
 namespace LANDANEX.RP.UI.PV.UIC.PVSourceSumUIC

@@ -6,6 +6,7 @@ using LANDANEX.RP.UI.PV.Forms;
 using LANDANEX.RP.BLL;
 using LANDANEX.RP.UI.BasicUIC;
 using LANDANEX.Framework;
+using LANDANEX.DC;
 using FarPoint.Win.Spread;
 using Infragistics.Win.UltraWinToolbars;
 using LANDANEX.RP.UI.PV.UIC.PVSourceSumUIC;
@@ -13,12 +14,8 @@ using LANDANEX.RP.IDAL.PV;
 using LANDANEX.RP.DAL.PV;
 using Raltetec.Tools.DAC;
 using LANDANEX.RP.Model.PV;
-using LANDANEX.RP.Model.DA;
-using LANDANEX.RP.Model.CA;
-using LANDANEX.RP.UI.CA.Forms;
 using LANDANEX.PT.FpSpeadControl;
 using System.Windows.Forms;
-using LANDANEX.RP.UI.DV.Forms;
 
 namespace LANDANEX.RP.UI.PV.UIC.PVSourceSumUIC
 {
@@ -161,10 +158,10 @@ namespace LANDANEX.RP.UI.PV.UIC.PVSourceSumUIC
                     return tempSql;
                 }
                 else
-                    return "";
+                    return querySQL;
             }
             else
-                return "";
+                return querySQL;
         }
 
         internal override void EndUI()

@@ -8,7 +8,6 @@ using LANDANEX.RP.UI.BasicUIC;
 using LANDANEX.RP.UI.PV.Forms;
 using LANDANEX.RP.BLL.PV;
 using LANDANEX.PT.FpSpeadControl;
-using LANDANEX.RP.UI.CA;
 #endregion
 
 namespace LANDANEX.RP.UI.PV.UIC.PVSourceSumUIC
