@@ -10,4 +10,4 @@ if ! command -v mono >/dev/null || ! command -v mysqld_safe >/dev/null || ! comm
 fi
 ./createdb.sh
 dotnet build LANDANEX.RP.sln
-MONO_IOMAP=all xvfb-run -a dotnet test LANDANEX.RP.sln --no-build
+MONO_IOMAP=all timeout 40m xvfb-run -a dotnet test LANDANEX.RP.sln --no-build

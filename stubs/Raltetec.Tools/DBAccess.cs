@@ -97,9 +97,14 @@ namespace Raltetec.Tools.DAC
             return ExecuteNonQuery(CommandType.Text, sql, null, false);
         }
 
+        // The first column of the first row; a query that returns no row is an error, a NULL is null.
         private static object GetScalar(string sql)
         {
             object value = CreateCommand(CommandType.Text, sql, null).ExecuteScalar();
+            if (value == null)
+            {
+                throw new InvalidOperationException("The query returned no row: " + sql);
+            }
             return value == DBNull.Value ? null : value;
         }
 

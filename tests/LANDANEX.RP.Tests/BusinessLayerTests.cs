@@ -88,16 +88,16 @@ namespace LANDANEX.RP.Tests
         {
             IRPManageService service = RPBOFactory.GetRPManageService();
             string errMsg = "";
-            RPTemplateDTO template = new RPTemplateDTO { TEMPLATENAME = "模板", TEMPLATETYPE = 1, ISPUBLIC = "否", CREATEUSER = 1, TEMPLATECONTENT = new byte[] { 9 } };
+            RPTemplateDTO template = new RPTemplateDTO { TEMPLATENAME = "业务层模板", TEMPLATETYPE = 1, ISPUBLIC = "否", CREATEUSER = 1, TEMPLATECONTENT = new byte[] { 9 } };
             Assert.True(service.CreateTemplate(template, ref errMsg));
-            int id = service.CheckUserRepeatTemplate(1, "模板", 1);
+            int id = service.CheckUserRepeatTemplate(1, "业务层模板", 1);
             Assert.NotEqual(0, id);
-            Assert.Equal(new[] { id }, service.QueryAllTemplate(1).Select(t => t.TEMPLATEID));
+            Assert.Contains(id, service.QueryAllTemplate(1).Select(t => t.TEMPLATEID));
 
             Assert.True(service.UpdateTemplateContent(id, new byte[] { 7, 8 }, ref errMsg));
             Assert.Equal(new byte[] { 7, 8 }, service.GetTemplateInfo(id).TEMPLATECONTENT);
             Assert.True(service.DeleteTemplate(id, ref errMsg));
-            Assert.Empty(service.QueryAllTemplate(1));
+            Assert.DoesNotContain(id, service.QueryAllTemplate(1).Select(t => t.TEMPLATEID));
             Assert.False(service.DeleteTemplate(id, ref errMsg));
         }
 

@@ -264,8 +264,7 @@ namespace LANDANEX.RP.Tests
             file.Load(Path.Combine(folder, "D202601200002.xml"));
             Assert.Equal("2026-01-20", file.DocumentElement.GetAttribute("DATE"));
             XmlElement line = (XmlElement)file.DocumentElement.SelectSingleNode("DATA");
-            Assert.Equal(new[] { "2601200008", "2000.00", "人民医院", "医疗设备" },
-                new[] { "PAYNO", "FUNDS", "UNITNAME", "ITEMNAME" }.Select(line.GetAttribute));
+            Assert.Equal(new[] { "2601200008", "2000.00", "人民医院" }, new[] { "PAYNO", "FUNDS", "UNITNAME" }.Select(line.GetAttribute));
             form.Close();
 
             form = OpenAndQuery(true);

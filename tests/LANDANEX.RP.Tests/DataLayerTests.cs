@@ -83,13 +83,13 @@ namespace LANDANEX.RP.Tests
             OraDPCQVoucherDAL dal = (OraDPCQVoucherDAL)RPDAOFactory.GetDPCQVoucherDAL();
             List<DPCQVoucherModel> lines = new List<DPCQVoucherModel>
             {
-                new DPCQVoucherModel { BILLID = 900, BILLSEQ = 1, DPCQNO = "202612140001", DIREPAYNO = "D1", AMT = 12.34m },
-                new DPCQVoucherModel { BILLID = 900, BILLSEQ = 2, DPCQNO = "202612140001", DIREPAYNO = "D2", AMT = 5m }
+                new DPCQVoucherModel { BILLID = 900, BILLSEQ = 1, DPCQNO = "DL0000000001", DIREPAYNO = "D1", AMT = 12.34m },
+                new DPCQVoucherModel { BILLID = 900, BILLSEQ = 2, DPCQNO = "DL0000000001", DIREPAYNO = "D2", AMT = 5m }
             };
             Assert.Equal(2, dal.Insert(lines));
-            Assert.Equal(12.34m, dal.SelectDPCQ("202612140001").AMT);
+            Assert.Equal(12.34m, dal.SelectDPCQ("DL0000000001").AMT);
             Assert.Equal(2, dal.Delete(900));
-            Assert.Null(dal.SelectDPCQ("202612140001"));
+            Assert.Null(dal.SelectDPCQ("DL0000000001"));
         }
 
         [Fact]

@@ -37,16 +37,19 @@ namespace LANDANEX.RP.Tests
             return form.RPBaseUIC.RPDataGridStyleUIC.GetFieldVColNo(1, code);
         }
 
+        private static SheetView Main(PVManageForm form)
+        {
+            return form.fpMainVoucher.ActiveSheet;
+        }
+
         private static List<string> Column(PVManageForm form, string code)
         {
-            SheetView sheet = form.fpMainVoucher.ActiveSheet;
-            return Enumerable.Range(0, sheet.RowCount).Select(r => sheet.Cells[r, Col(form, code)].Text).OrderBy(s => s).ToList();
+            return Enumerable.Range(0, Main(form).RowCount).Select(r => Main(form).Cells[r, Col(form, code)].Text).OrderBy(s => s).ToList();
         }
 
         private static int Row(PVManageForm form, int targPayId)
         {
-            SheetView sheet = form.fpMainVoucher.ActiveSheet;
-            return Enumerable.Range(0, sheet.RowCount).Single(r => sheet.Cells[r, Col(form, "TARGPAYID")].Text == targPayId.ToString());
+            return Enumerable.Range(0, Main(form).RowCount).Single(r => Main(form).Cells[r, Col(form, "TARGPAYID")].Text == targPayId.ToString());
         }
 
         // What a mouse click on a cell raises (the grid stand-in's own event raisers).
@@ -151,27 +154,44 @@ namespace LANDANEX.RP.Tests
                 "VALUES (95001, 'ZZ95001', 12, 1, 101, 102, 700, '华信办公设备有限公司', '工商银行高新支行', '102100000021', '6222000000001', '1')");
             Query("INSERT INTO T_RPDIREPAYDETAIL (DIREPAYITEMID, DIREPAYID, FUNDTYPE, BDGAGENCY, EXPFUNC, EXPECONOMIC, PROGRAMNAME, AMT) " +
                 "VALUES (95011, 95001, 1, 102, 301, 403, '办公设备', 500), (95012, 95001, 1, 102, 301, 401, '办公用品', 200)");
+            // the direct-payment voucher leaves the paid list again at the end, for the other screens' pickers
             Query("INSERT INTO T_WFDTO (WFDESCID, BILLID, STATUS, STATEID, OWNER, CALLER, BILLDATE) VALUES (241, 95001, 1, 2412, 1, 1, '2026-01-20')");
             PVManageForm form = (PVManageForm)Screens.Open(1001);
-            // source type, its generation type, the plan type to query, the vouchers expected as "amount/lines"
+            // source type, its generation type, the plan type to query (the direct-payment voucher: its number, and grouped
+            // by economic subject as well as by payee account), the vouchers expected as "amount/lines"
             var cases = new[]
             {
                 new { Type = "预算用款计划", Gen = "1", Plan = 18, Expected = new[] { "20000.00/1", "35000.00/2" } },
                 new { Type = "资金用款计划", Gen = "2", Plan = 18, Expected = new[] { "20000.00/1", "30000.00/1" } },
                 new { Type = "拨款单", Gen = "3", Plan = 19, Expected = new[] { "30000.00/1" } },
                 new { Type = "结算清单", Gen = "4", Plan = 18, Expected = new[] { "20000.00/1", "30000.00/1" } },
-                new { Type = "直接支付凭证", Gen = "5", Plan = 0, Expected = new[] { "700.00/2" } }
+                new { Type = "直接支付凭证", Gen = "5", Plan = 0, Expected = new[] { "200.00/1", "500.00/1" } }
             };
-            foreach (var each in cases)
+            try
             {
-                Action<PVSelectSourceVoucherForm> fill = each.Plan == 0 ? (picker => SetGroupValue(picker, form, "DIREPAYNO", "ZZ95001", null)) : PlanType(form, each.Plan);
-                Screens.Click(form, "新增", PickSources(form, each.Type, fill));
-                Screens.Click(form, "保存");
-                DataTable stored = Query("SELECT v.TARGPAYNO, v.AMT, (SELECT COUNT(*) FROM T_RPTARGPAYDETAIL d WHERE d.TARGPAYID = v.TARGPAYID) N, w.STATEID " +
-                    "FROM T_RPTARGPAYVOUCHER v LEFT JOIN T_WFDTO w ON w.BILLID = v.TARGPAYID AND w.WFDESCID = 240 WHERE v.BILLGENTYPE = ? AND v.TARGPAYID < 90000 ORDER BY v.AMT", each.Gen);
-                Assert.Equal(each.Expected, stored.Rows.Cast<DataRow>().Select(r => string.Format(CultureInfo.InvariantCulture, "{0:0.00}/{1}", r["AMT"], r["N"])).ToArray());
-                Assert.All(stored.Rows.Cast<DataRow>(), r => Assert.Equal(12, r["TARGPAYNO"].ToString().Length));
-                Assert.All(stored.Rows.Cast<DataRow>(), r => Assert.Equal(2401m, r["STATEID"]));
+                foreach (var each in cases)
+                {
+                    Action<PVSelectSourceVoucherForm> fill = PlanType(form, each.Plan);
+                    if (each.Plan == 0)
+                    {
+                        fill = picker =>
+                        {
+                            SetGroupValue(picker, form, "DIREPAYNO", "ZZ95001", null);
+                            ((CheckBox)picker.pnlSumElement.Controls["chkEXPECONOMIC"]).Checked = true;
+                        };
+                    }
+                    Screens.Click(form, "新增", PickSources(form, each.Type, fill));
+                    Screens.Click(form, "保存");
+                    DataTable stored = Query("SELECT v.TARGPAYNO, v.AMT, (SELECT COUNT(*) FROM T_RPTARGPAYDETAIL d WHERE d.TARGPAYID = v.TARGPAYID) N, w.STATEID " +
+                        "FROM T_RPTARGPAYVOUCHER v LEFT JOIN T_WFDTO w ON w.BILLID = v.TARGPAYID AND w.WFDESCID = 240 WHERE v.BILLGENTYPE = ? AND v.TARGPAYID < 90000 ORDER BY v.AMT", each.Gen);
+                    Assert.Equal(each.Expected, stored.Rows.Cast<DataRow>().Select(r => string.Format(CultureInfo.InvariantCulture, "{0:0.00}/{1}", r["AMT"], r["N"])).ToArray());
+                    Assert.All(stored.Rows.Cast<DataRow>(), r => Assert.Equal(12, r["TARGPAYNO"].ToString().Length));
+                    Assert.All(stored.Rows.Cast<DataRow>(), r => Assert.Equal(2401m, r["STATEID"]));
+                }
+            }
+            finally
+            {
+                Query("DELETE FROM T_WFDTO WHERE WFDESCID = 241 AND BILLID = 95001");
             }
             Assert.Empty(Screens.Messages.Where(m => m.Contains("错误")));
             form.Close();
@@ -261,7 +281,9 @@ namespace LANDANEX.RP.Tests
             Screens.Click(form, "新增", answer);
             Screens.Click(form, "保存");
 
-            DataRow stored = Query("SELECT * FROM T_RPTARGPAYVOUCHER WHERE BILLGENTYPE = '0' AND TARGPAYID < 90000").Rows[0];
+            DataRow stored = Stored(int.Parse(Main(form).Cells[Main(form).RowCount - 1, Col(form, "TARGPAYID")].Text));
+            Assert.Equal("0", stored["BILLGENTYPE"]);
+            Assert.Equal(2401m, stored["STATEID"]);
             Assert.Equal(888m, stored["AMT"]);
             Assert.Equal("6200000000002", stored["RECIACCOUNT"]);
             Assert.Equal("001", stored["PAYNAME"]);
@@ -345,16 +367,11 @@ namespace LANDANEX.RP.Tests
             {
                 Screens.Click(form, tool, answer);
             }
-            sheet(form).ActiveRowIndex = Row(form, 90001);
+            Main(form).ActiveRowIndex = Row(form, 90001);
             Screens.Click(form, "历史", answer);
             Assert.Equal(new[] { "预算拨款凭证", "预算拨款凭证汇总", "单据历史（90001）" }, shown.ToArray());
             Assert.Empty(Screens.Messages);
             form.Close();
-        }
-
-        private static SheetView sheet(PVManageForm form)
-        {
-            return form.fpMainVoucher.ActiveSheet;
         }
 
         [Fact]
@@ -396,7 +413,7 @@ namespace LANDANEX.RP.Tests
             Assert.Equal(new[] { "1.00/12000.00/第一中学/002/2401", "2.00/8000.00/人民医院/002/2401" },
                 made.Rows.Cast<DataRow>().Select(r => string.Join("/", r.ItemArray.Select(v => string.Format(CultureInfo.InvariantCulture, "{0}", v)))).ToArray());
             Assert.Equal(new[] { "请选择专户拨款单数据。", "数据导入成功！是否查看导入操作生成的预算拨款凭证？" }, Screens.Messages.ToArray());
-            Assert.Contains("6", Enumerable.Range(0, sheet(form).RowCount).Select(r => Convert.ToString(sheet(form).Cells[r, Col(form, "BILLGENTYPE")].Tag)));
+            Assert.Contains("6", Enumerable.Range(0, Main(form).RowCount).Select(r => Convert.ToString(Main(form).Cells[r, Col(form, "BILLGENTYPE")].Tag)));
             form.Close();
         }
 
@@ -419,12 +436,12 @@ namespace LANDANEX.RP.Tests
             int before = Convert.ToInt32(Query("SELECT COUNT(*) FROM T_RPTARGPAYVOUCHER").Rows[0][0]);
             // no plan type chosen: the payee account is not looked up and stays empty
             Screens.Click(form, "新增", PickSources(form, "预算用款计划", null));
-            Assert.NotEqual(0, sheet(form).RowCount);
+            Assert.NotEqual(0, Main(form).RowCount);
             Screens.Click(form, "保存");
             Assert.Contains(Screens.Messages, m => m.Contains("以下必须录入的项目没有录入") && m.Contains("收款账号"));
             Assert.Equal(before, Convert.ToInt32(Query("SELECT COUNT(*) FROM T_RPTARGPAYVOUCHER").Rows[0][0]));
             Screens.Click(form, "取消");
-            Assert.Equal(0, sheet(form).RowCount);
+            Assert.Equal(0, Main(form).RowCount);
             form.Close();
         }
     }

@@ -14,9 +14,39 @@ namespace LANDANEX.RP.Tests
         // The texts of the message boxes shown since the last Open.
         public static readonly List<string> Messages = new List<string>();
 
+        private static int answering;
+        private static Timer watchdog;
+
         public static BaseForm Open(int menuId)
         {
             Messages.Clear();
+            if (watchdog == null)
+            {
+                // Outside a click, a dialog that nobody answers (say, a confirmation when a test closes a
+                // screen) would wait for ever: a message box is answered with its first button, any other
+                // dialog cancelled.
+                watchdog = new Timer { Interval = 200 };
+                watchdog.Tick += delegate
+                {
+                    foreach (Form open in new List<Form>(OpenForms()))
+                    {
+                        if (answering == 0 && open.Modal && open.Visible)
+                        {
+                            string text = MessageText(open);
+                            if (text != null)
+                            {
+                                Messages.Add(text);
+                                FirstButton(open).PerformClick();
+                            }
+                            else
+                            {
+                                open.DialogResult = DialogResult.Cancel;
+                            }
+                        }
+                    }
+                };
+                watchdog.Start();
+            }
             BaseForm form = MainForm.CreateMenuForm(menuId);
             form.Show();
             Application.DoEvents();
@@ -61,6 +91,7 @@ namespace LANDANEX.RP.Tests
                 }
             };
             timer.Start();
+            answering++;
             try
             {
                 action();
@@ -68,6 +99,7 @@ namespace LANDANEX.RP.Tests
             }
             finally
             {
+                answering--;
                 timer.Stop();
             }
         }

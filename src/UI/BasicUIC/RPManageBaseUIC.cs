@@ -312,7 +312,7 @@ namespace LANDANEX.RP.UI.BasicUIC
 
         internal void PrintSet()
         {
-            ShowInformationMsg("打印机在打印时选择，无需另行设置。");
+            ShowInformationMsg("打印使用系统的默认打印机，无需另行设置。");
         }
 
         internal void PrintOffsetSet()
@@ -322,7 +322,7 @@ namespace LANDANEX.RP.UI.BasicUIC
 
         internal void DesignTemplate()
         {
-            ShowInformationMsg("打印模板由系统管理员在凭证打印配置中维护。");
+            ShowInformationMsg("打印模板在凭证打印配置中维护。");
         }
         #endregion
     }

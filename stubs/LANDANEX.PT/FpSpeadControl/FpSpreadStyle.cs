@@ -411,11 +411,22 @@ namespace LANDANEX.PT.FpSpeadControl
             }
         }
 
+        // Fills a new row like fromRow: the values a user enters are copied; the read-only ones (ids, numbers,
+        // what the system sets) start as in any new row, empty or their default.
         public void CopyValuesFromOneRow(int voucherGridType, int fromRow, int toRow)
         {
             SheetView sheet = (voucherGridType == (int)ColumnType.Detail ? detail : main).ActiveSheet;
             for (int column = 1; column < sheet.ColumnCount; column++)
             {
+                ColumnInfo info = sheet.ColumnHeader.Cells[0, column].Tag as ColumnInfo;
+                if (info != null && info.VmMainShow.IsReadOnly != 0)
+                {
+                    if (info.DicColumn != null && !string.IsNullOrEmpty(info.VmMainShow.DefaultValue))
+                    {
+                        SetValue(sheet, toRow, column, info.DicColumn.SourceElement, info.VmMainShow.DefaultValue);
+                    }
+                    continue;
+                }
                 sheet.Cells[toRow, column].Text = sheet.Cells[fromRow, column].Text;
                 sheet.Cells[toRow, column].Tag = sheet.Cells[fromRow, column].Tag;
             }

@@ -632,13 +632,17 @@ namespace LANDANEX.RP.UI.Clear.UIC
                     }
                 }
                 // When there are no rows the string is empty and the service is not called, so
-                // panel 1 keeps its earlier text.
+                // panel 1 is reset to zero.
                 if (sbstr != null && sbstr.ToString() != "")
                 {
                     decimal summ = ClearManageService.getBillsSum(sbstr.ToString());
                     // InvariantCulture with the "N" format gives grouped two-decimal output; e.g.
                     // 1234.5 becomes 1,234.50.
                     ClearManageForm.sbState.Panels[1].Text = "合计:" + summ.ToString("N", System.Globalization.CultureInfo.InvariantCulture) + "元";
+                }
+                else
+                {
+                    ClearManageForm.sbState.Panels[1].Text = "合计:0元";
                 }
             }
             catch (Exception ex)

@@ -352,12 +352,12 @@ namespace LANDANEX.RP.UI.Clear.UIC
 
                     //替换附表的BillTypeID等值
                     clearIDColIndex = this.ClearManageForm.ClearManagerUIC.ClearDataGridStyleUIC.GetFieldVColNo(
-                        2, "DPCQID");
+                        2, "CLEARID");
                     billIDColIndex = this.ClearManageForm.ClearManagerUIC.ClearDataGridStyleUIC.GetFieldVColNo(2,
                                                                                                                "BILLID");
                     int billSeqColIndex = this.ClearManageForm.ClearManagerUIC.ClearDataGridStyleUIC.GetFieldVColNo(
                        2, "BILLSEQ");
-                    // Each detail row gets the new voucher's ID in its DPCQID and BILLID columns;
+                    // Each detail row gets the new voucher's ID in its CLEARID and BILLID columns;
                     // a column missing from the configuration (-1) is skipped.
                     for (int i = 0; i < this.FPDetailVoucher.ActiveSheet.RowCount; i++)
                     {

@@ -854,6 +854,7 @@ where d.direpayid = {1} and (u.unitfunc='0' or u.unitfunc is null)", DVManageSer
             EditState = EditState.View;
             dvManageForm.sbState.Panels[0].Text = "操作状态：浏览";
             FPMainVoucher.ActiveSheet.Cells[curRow, DirePayIDColIndex.Value].Tag = "";
+            FPMainVoucher.ActiveSheet.Cells[curRow, 0].Text = "";
             FPMainVoucher.ActiveSheet.Cells[curRow, 0].Locked = false;
 
             string strVoucherBillID = FPMainVoucher.ActiveSheet.Cells[curRow, DirePayIDColIndex.Value].Text;
@@ -864,12 +865,17 @@ where d.direpayid = {1} and (u.unitfunc='0' or u.unitfunc is null)", DVManageSer
             string cellValue = "";
             for (int j = 0; j < mainVoucherData.Columns.Count; j++)
             {
+                //按列名对应（元素列查询为“列名_1”显示值和“列名_2”编号两列）
+                string code = mainVoucherData.Columns[j].ColumnName;
+                int col = DVDataGridStyleUIC.GetFieldVColNo(VmType.Main, code.EndsWith("_1") ? code.Substring(0, code.Length - 2) : code);
+                if (col == -1)
+                    continue;
                 cellValue = mainVoucherData.Rows[0][j].ToString();
                 if (!cellValue.Equals("[]"))
                 {
-                    FPMainVoucher.ActiveSheet.Cells[curRow, j + 1].Text = cellValue;
+                    FPMainVoucher.ActiveSheet.Cells[curRow, col].Text = cellValue;
                 }
-                FPMainVoucher.ActiveSheet.Cells[curRow, j + 1].Locked = true;
+                FPMainVoucher.ActiveSheet.Cells[curRow, col].Locked = true;
             }
 
             FPMainVoucher.ActiveSheet.RowHeader.Cells[curRow, 0].Text =
@@ -1075,6 +1081,9 @@ where d.direpayid = {1} and (u.unitfunc='0' or u.unitfunc is null)", DVManageSer
             int colpayaccount = DVDataGridStyleUIC.GetFieldVColNo(VmType.Main, "PAYACCOUNT");
             for (int i = 0; i < FPMainVoucher.ActiveSheet.Rows.Count; i++)
             {
+                //只处理正在新增或修改的行
+                if (string.IsNullOrEmpty(Convert.ToString(FPMainVoucher.ActiveSheet.Cells[i, DirePayIDColIndex.Value].Tag)))
+                    continue;
                 if (dvManageForm.fpMainVoucher.ActiveSheet.Cells[i, colbankID].Tag != null)
                 {
                     //根据零余额账户ID取值
@@ -1105,6 +1114,8 @@ where d.direpayid = {1} and (u.unitfunc='0' or u.unitfunc is null)", DVManageSer
             {
                 for (int i = 0; i < FPMainVoucher.ActiveSheet.Rows.Count; i++)
                 {
+                    if (string.IsNullOrEmpty(Convert.ToString(FPMainVoucher.ActiveSheet.Cells[i, DirePayIDColIndex.Value].Tag)))
+                        continue;
                     DVDataGridStyleUIC.SetMainVoucherDefaultValue(i,"PAYDATE","PAYDATE","");
                 }
             }

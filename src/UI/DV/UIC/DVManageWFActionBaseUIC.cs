@@ -1169,9 +1169,7 @@ base.VoucherMainTableDefine.TableCode, billNo.Replace("'", "''"));
                             }
                             sbXML.Append(@"></PAYCRED>");
 
-                            // The file is written with Encoding.Unicode, so its actual bytes are
-                            // UTF-16 even though the declaration says gb2312.
-                            sw = new StreamWriter(fileName, false, Encoding.Unicode);
+                            sw = new StreamWriter(fileName, false, Encoding.GetEncoding("gb2312"));
                             sw.Write(sbXML.ToString());
                             sw.Close();
                         }
@@ -1406,6 +1404,7 @@ base.VoucherMainTableDefine.TableCode, billNo.Replace("'", "''"));
 
                 //调用服务提交请求
                 boInvokeResult.Success = this.DVManageForm.DVManageUIC.DVManageService.CreateDV(dvVoucherList, ref message);
+                boInvokeResult.ErrMsg = message;
 
                 //返回发送的单据ID
                 List<int> addBills = new List<int>();
@@ -1465,6 +1464,7 @@ base.VoucherMainTableDefine.TableCode, billNo.Replace("'", "''"));
 
                 //使用DVManageservice修改数据
                 boInvokeResult.Success = this.DVManageForm.DVManageUIC.DVManageService.UpdateDV(dvVoucher, ref strMessage);
+                boInvokeResult.ErrMsg = strMessage;
 
                 return dvVoucher.DIREPAYID;
             }

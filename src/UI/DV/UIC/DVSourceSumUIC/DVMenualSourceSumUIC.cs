@@ -442,10 +442,11 @@ namespace LANDANEX.RP.UI.DV.UIC.DVSourceSumUIC
         /// </summary>
         internal override void EndUI()
         {
-            // Detaches the edit and cell-change handlers attached in InitializeUI. These use the
+            // Detaches the edit, cell-change and key-press handlers attached in InitializeUI. These use the
             // same method targets, so -= finds the matching delegates.
             this.DVSelectSourceVoucherForm.groupVoucherDataGrid.EditModeOn -= new EventHandler(grdMainVoucher_EditModeOn);
             this.DVSelectSourceVoucherForm.groupVoucherDataGrid.ActiveSheet.CellChanged -= new SheetViewEventHandler(GroupVoucherDataGrid_CellChanged);
+            this.DVSelectSourceVoucherForm.groupVoucherDataGrid.KeyPress -= new KeyPressEventHandler(groupVoucherDataGrid_KeyPress);
         }
 
         /// <summary>

@@ -1632,7 +1632,7 @@ where b.ccid={1}", this.dvManageService.Schema, i_ccid);
                 sqlWhereClause.Append(this.dvSelectSourceVoucherForm.Para3);
                 sqlWhereClause.Append(" IN (");
                 bool allNotSelected = false;
-                int recurrSourceVoucherMainIdIndex = SourceVoucherGridUIC.GetFieldVColNo((int)EnumVoucherGridType.Detail, this.dvSelectSourceVoucherForm.Para3);
+                int recurrSourceVoucherMainIdIndex = SourceVoucherGridUIC.GetFieldVColNo((int)EnumVoucherGridType.Main, this.dvSelectSourceVoucherForm.Para3);
                 for (int i = 0; i < this.FPMainVoucher.ActiveSheet.RowCount; i++)
                 {
                     if (Convert.ToBoolean(this.FPMainVoucher.ActiveSheet.Cells[i, 0].Value))
@@ -2071,7 +2071,7 @@ where b.ccid={1}", this.dvManageService.Schema, i_ccid);
         {
             try
             {
-                int recurrSourceVoucherMainIdIndex = SourceVoucherGridUIC.GetFieldVColNo((int)EnumVoucherGridType.Detail, this.dvSelectSourceVoucherForm.Para3);
+                int recurrSourceVoucherMainIdIndex = SourceVoucherGridUIC.GetFieldVColNo((int)EnumVoucherGridType.Main, this.dvSelectSourceVoucherForm.Para3);
                 string applyId = this.FPMainVoucher.ActiveSheet.Cells[mainVoucherRowIndex, recurrSourceVoucherMainIdIndex].Tag.ToString();
 
                 //产生一条语句，用于查询未生成其他单据的来源单据的业务数据。
