@@ -69,8 +69,8 @@ namespace LANDANEX.RP.Tests
         public static void WhileDialogs(Func<Form, bool> answer, Action action)
         {
             HashSet<Form> seen = new HashSet<Form>();
-            Timer timer = new Timer { Interval = 50 };
-            timer.Tick += delegate
+            EventHandler poll = null;
+            poll = delegate
             {
                 foreach (Form open in new List<Form>(OpenForms()))
                 {
@@ -84,12 +84,25 @@ namespace LANDANEX.RP.Tests
                     {
                         Messages.Add(text);
                     }
-                    if ((answer == null || !answer(open)) && text != null)
+                    // a timer of its own answers the dialogs that this answer opens in turn
+                    Timer nested = new Timer { Interval = 50 };
+                    nested.Tick += poll;
+                    nested.Start();
+                    try
                     {
-                        FirstButton(open).PerformClick();
+                        if ((answer == null || !answer(open)) && text != null)
+                        {
+                            FirstButton(open).PerformClick();
+                        }
+                    }
+                    finally
+                    {
+                        nested.Dispose();
                     }
                 }
             };
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += poll;
             timer.Start();
             answering++;
             try
@@ -100,7 +113,7 @@ namespace LANDANEX.RP.Tests
             finally
             {
                 answering--;
-                timer.Stop();
+                timer.Dispose();
             }
         }
 

@@ -11,6 +11,7 @@ using LANDANEX.RP.Model.DV;
 using LANDANEX.RP.Model;
 using LANDANEX.PT;
 using LANDANEX.PT.FpSpeadControl;
+using LANDANEX.RP.UI.DV.UIC.DVSourceSumUIC;
 
 namespace LANDANEX.RP.UI.BasicUIC
 {

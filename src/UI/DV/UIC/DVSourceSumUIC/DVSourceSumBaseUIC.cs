@@ -755,6 +755,7 @@ namespace LANDANEX.RP.UI.DV.UIC.DVSourceSumUIC
             {
                 //用于存放来源单据的VoucherGrid。
                 this.FPDetailVoucher.ActiveSheet.RowCount = 0;
+                this.FPMainVoucher.ActiveSheet.RowCount = 0;
                 //生成查询条件。
                 string whereCondition = GenerateWhereConditionString();
                 //生成查询语句。

@@ -8,6 +8,7 @@ using LANDANEX.DC;
 using LANDANEX.CA;
 using LANDANEX.PT;
 using LANDANEX.PT.FpSpeadControl;
+using LANDANEX.BC;
 using LANDANEX.RP.UI.PV.Forms;
 
 namespace LANDANEX.RP.UI.PV.UIC.PVSourceSumUIC

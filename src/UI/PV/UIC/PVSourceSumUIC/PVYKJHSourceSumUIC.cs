@@ -16,6 +16,7 @@ using Raltetec.Tools.DAC;
 using LANDANEX.RP.Model.PV;
 using LANDANEX.PT.FpSpeadControl;
 using System.Windows.Forms;
+using LANDANEX.RP.UI.DV.Forms;
 
 namespace LANDANEX.RP.UI.PV.UIC.PVSourceSumUIC
 {
