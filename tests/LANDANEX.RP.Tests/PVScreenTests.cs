@@ -193,7 +193,7 @@ namespace LANDANEX.RP.Tests
             {
                 Query("DELETE FROM T_WFDTO WHERE WFDESCID = 241 AND BILLID = 95001");
             }
-            Assert.Empty(Screens.Messages.Where(m => m.Contains("错误")));
+            Assert.DoesNotContain(Screens.Messages, m => m.Contains("错误"));
             form.Close();
         }
 
