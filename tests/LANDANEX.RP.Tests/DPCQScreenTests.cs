@@ -277,8 +277,7 @@ namespace LANDANEX.RP.Tests
         [Fact]
         public void ExportWritesTheTickedBillAsAnXmlFileToTheChosenFolder()
         {
-            string folder = Path.Combine(Path.GetTempPath(), "rp-dpcq-export");
-            Directory.CreateDirectory(folder);
+            string folder = Screens.TempFolder("rp-dpcq-export");
             DPCQManageForm form = OpenAndQuery();
             Tick(form, 9400);
             Screens.Click(form, "导出", dialog =>

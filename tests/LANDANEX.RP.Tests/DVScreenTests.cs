@@ -232,17 +232,6 @@ namespace LANDANEX.RP.Tests
             return true;
         }
 
-        private static string TempFolder(string name)
-        {
-            string folder = Path.Combine(Path.GetTempPath(), name);
-            if (Directory.Exists(folder))
-            {
-                Directory.Delete(folder, true);
-            }
-            Directory.CreateDirectory(folder);
-            return folder;
-        }
-
         private static DataRow Stored(int id)
         {
             return Query("SELECT v.*, w.STATEID FROM T_RPDIREPAYVOUCHER v JOIN T_WFDTO w ON w.WFDESCID = 241 AND w.BILLID = v.DIREPAYID WHERE v.DIREPAYID = ?", id).Rows[0];
@@ -553,7 +542,7 @@ namespace LANDANEX.RP.Tests
         {
             using (new Vouchers(new[] { 2412, 2412, 2412 }))
             {
-                string folder = TempFolder("dv-export");
+                string folder = Screens.TempFolder("dv-export");
                 DVManageForm form = (DVManageForm)Screens.Open(1004);
                 form.optDoneVoucher.PerformClick();
                 Screens.Click(form, "查询");
@@ -597,7 +586,7 @@ namespace LANDANEX.RP.Tests
                     }
                 }
             }
-            string file = Path.Combine(TempFolder("dv-import"), "vouchers.xls");
+            string file = Path.Combine(Screens.TempFolder("dv-import"), "vouchers.xls");
             using (FileStream stream = File.Create(file))
             {
                 book.Write(stream);
@@ -670,7 +659,7 @@ namespace LANDANEX.RP.Tests
                 });
                 Assert.Equal(new[] { "支付/已支付" }, history);
 
-                string file = Path.Combine(TempFolder("dv-excel"), "list.xls");
+                string file = Path.Combine(Screens.TempFolder("dv-excel"), "list.xls");
                 Screens.Click(form, "另存", dialog => Screens.ChooseFiles(dialog, file));
                 ISheet sheet = new HSSFWorkbook(File.OpenRead(file)).GetSheetAt(0);
                 Assert.Equal(form.fpMainVoucher.ActiveSheet.RowCount, sheet.LastRowNum + 1);

@@ -356,6 +356,7 @@ namespace LANDANEX.RP.Tests
                 }
                 if (dialog is LANDANEX.RP.UI.BasicForm.RPSelectPrintManagerForm)
                 {
+                    ((ComboBox)dialog.Controls.Find("cboVoucherType", true)[0]).SelectedIndex = 0;
                     ((Button)dialog.Controls.Find("btnOK", true)[0]).PerformClick();
                     return true;
                 }

@@ -36,12 +36,8 @@ namespace LANDANEX.RP.Tests
                             if (text != null)
                             {
                                 Messages.Add(text);
-                                FirstButton(open).PerformClick();
                             }
-                            else
-                            {
-                                open.DialogResult = DialogResult.Cancel;
-                            }
+                            Close(open);
                         }
                     }
                 };
@@ -66,19 +62,34 @@ namespace LANDANEX.RP.Tests
             WhileDialogs(answer, tool.PerformClick);
         }
 
+        // A dialog still open this long after it was answered fails the click, named, instead of holding the run.
+        private static readonly TimeSpan LeftOpenLimit = TimeSpan.FromMinutes(1);
+
         public static void WhileDialogs(Func<Form, bool> answer, Action action)
         {
-            HashSet<Form> seen = new HashSet<Form>();
+            Dictionary<Form, DateTime> seen = new Dictionary<Form, DateTime>();
+            List<string> leftOpen = new List<string>();
             EventHandler poll = null;
             poll = delegate
             {
                 foreach (Form open in new List<Form>(OpenForms()))
                 {
-                    if (!open.Modal || !open.Visible || seen.Contains(open))
+                    if (!open.Modal || !open.Visible)
                     {
                         continue;
                     }
-                    seen.Add(open);
+                    DateTime since;
+                    if (seen.TryGetValue(open, out since))
+                    {
+                        if (DateTime.Now - since > LeftOpenLimit)
+                        {
+                            leftOpen.Add(open.GetType().Name + " “" + open.Text + "”");
+                            seen[open] = DateTime.Now;
+                            Close(open);
+                        }
+                        continue;
+                    }
+                    seen[open] = DateTime.Now;
                     string text = MessageText(open);
                     if (text != null)
                     {
@@ -114,6 +125,23 @@ namespace LANDANEX.RP.Tests
             {
                 answering--;
                 timer.Dispose();
+            }
+            if (leftOpen.Count > 0)
+            {
+                throw new InvalidOperationException("dialog left open by the answer: " + string.Join(", ", leftOpen));
+            }
+        }
+
+        // Closes a dialog the way the watchdog does: a message box with its first button, any other cancelled.
+        private static void Close(Form open)
+        {
+            if (MessageText(open) != null)
+            {
+                FirstButton(open).PerformClick();
+            }
+            else
+            {
+                open.DialogResult = DialogResult.Cancel;
             }
         }
 
@@ -169,6 +197,18 @@ namespace LANDANEX.RP.Tests
             return null;
         }
 
+        // A folder under the temporary folder, emptied, for the files one test writes and reads back.
+        public static string TempFolder(string name)
+        {
+            string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), name);
+            if (System.IO.Directory.Exists(folder))
+            {
+                System.IO.Directory.Delete(folder, true);
+            }
+            System.IO.Directory.CreateDirectory(folder);
+            return folder;
+        }
+
         // Answers Mono's open or save file dialog with these files (true); false for any other form.
         public static bool ChooseFiles(Form dialog, params string[] paths)
         {
@@ -208,12 +248,7 @@ namespace LANDANEX.RP.Tests
                 return folder;
             }
             Func<string, string> setting = Raltetec.Tools.UtilityLib.ApplicationContext.AppParameters.Setting;
-            string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "rp-ftp-" + setting("FtpPort"));
-            if (System.IO.Directory.Exists(dir))
-            {
-                System.IO.Directory.Delete(dir, true);
-            }
-            System.IO.Directory.CreateDirectory(dir);
+            string dir = Screens.TempFolder("rp-ftp-" + setting("FtpPort"));
             System.Diagnostics.Process server = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("/usr/bin/python3",
                 string.Format("-m pyftpdlib -i {0} -p {1} -u {2} -P {3} -w -d {4}", setting("FtpHost"), setting("FtpPort"), setting("FtpUser"), setting("FtpPassword"), dir))
                 { UseShellExecute = false, RedirectStandardError = true });
