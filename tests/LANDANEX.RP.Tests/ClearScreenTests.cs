@@ -199,7 +199,7 @@ namespace LANDANEX.RP.Tests
         [Fact]
         public void DeleteRemovesTheTickedVouchersButRefusesAllWhenOneIsOnASettlementList()
         {
-            foreach (int id in new[] { 9211, 9212 })
+            foreach (int id in new[] { 9211, 9212, 9213 })
             {
                 Query("INSERT INTO T_RPCLEARVOUCHER (CLEARID, APPLNO, SETLNO, FUNDTYPE, PAYTYPE, AGENCYBANK) VALUES (?, ?, ?, 1, 12, 1301)", id, "AD" + id, id == 9212 ? "S9212" : null);
                 Query("INSERT INTO T_RPCLEARDETAIL (CLEARITEMID, CLEARID, DIREPAYNO, AMT) VALUES (?, ?, 'ZFD', 5)", id, id);
@@ -214,8 +214,15 @@ namespace LANDANEX.RP.Tests
             Assert.NotEqual(-1, Row(form, "AD9211"));
 
             Tick(form, "AD9212");
+            // the last row, current, deleted with another
+            Assert.Equal(form.fpMainVoucher.ActiveSheet.RowCount - 1, Row(form, "AD9213"));
+            Raise(form.fpMainVoucher, "RaiseSelectionChanged", Row(form, "AD9213"));
+            Tick(form, "AD9213");
             Screens.Click(form, "删除");
             Assert.Contains("删除成功！", Screens.Messages);
+            Assert.Equal(0, ClearId("AD9213"));
+            Assert.Equal(Row(form, "AD9212"), form.fpMainVoucher.ActiveSheet.ActiveRowIndex);
+            Assert.Equal(2, form.fpDetailVoucher.ActiveSheet.RowCount); // its line and the sum row
             Assert.Equal(0, ClearId("AD9211"));
             Assert.Empty(Query("SELECT * FROM T_RPCLEARDETAIL WHERE CLEARID = 9211").Rows);
             Assert.Equal(2439, Convert.ToInt32(Query("SELECT STATEID FROM T_WFDTO WHERE WFDESCID = 243 AND BILLID = 9211").Rows[0][0]));

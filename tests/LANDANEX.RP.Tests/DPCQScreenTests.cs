@@ -197,9 +197,18 @@ namespace LANDANEX.RP.Tests
         [Fact]
         public void DeleteRemovesTheTickedBillAndItsVouchersCanBePickedAgain()
         {
+            // a bill of its own that lists last, current while it is deleted with another
+            Query("INSERT INTO T_RPDIREPAYQUNT (DPCQID, BILLID, BILLSEQ, DPCQNO, DIREPAYNO, AMT) VALUES (9801, 9800, 1, '202601200008', '2601200099', 1)");
+            Query("INSERT INTO T_WFDTO (WFDESCID, BILLID, STATUS, STATEID, OWNER, CALLER, BILLDATE) VALUES (242, 9800, 0, 2421, 1, 1, '2026-01-21')");
             DPCQManageForm form = OpenAndQuery();
-            Tick(form, 9500);
+            Assert.Equal(form.fpMainVoucher.ActiveSheet.RowCount - 1, Row(form, 9800));
+            Raise(form.fpMainVoucher, "RaiseSelectionChanged", Row(form, 9800));
+            Tick(form, 9500, 9800);
             Screens.Click(form, "删除");
+            Assert.Equal(-1, Row(form, 9800));
+            SheetView main = form.fpMainVoucher.ActiveSheet;
+            int current = Convert.ToInt32(Column(form.fpMainVoucher, "BILLID")[main.ActiveRowIndex]);
+            Assert.Equal(Query("SELECT * FROM T_RPDIREPAYQUNT WHERE BILLID = ?", current).Rows.Count + 1, form.fpDetailVoucher.ActiveSheet.RowCount); // and the sum row
             Assert.Equal(-1, Row(form, 9500));
             Assert.Equal(0, Query("SELECT * FROM T_RPDIREPAYQUNT WHERE BILLID = 9500").Rows.Count);
             Assert.Equal(2429, State(9500));

@@ -411,10 +411,17 @@ namespace LANDANEX.RP.Tests
             Assert.Equal(new[] { "21", "21" }, Ids("SELECT SEQISHAVEPRINT FROM T_SFBILL WHERE BILLID IN (5061, 5062)").ToArray());
             DataTable made = Query("SELECT v.N01, v.AMT, v.RECINAME, v.PAYNAME, w.STATEID FROM T_RPTARGPAYVOUCHER v JOIN T_WFDTO w ON w.BILLID = v.TARGPAYID AND w.WFDESCID = 240 " +
                 "WHERE v.BILLGENTYPE = '6' ORDER BY v.N01");
-            Assert.Equal(new[] { "1.00/12000.00/第一中学/002/2401", "2.00/8000.00/人民医院/002/2401" },
+            Assert.Equal(new[] { "1/12000.00/第一中学/002/2401", "2/8000.00/人民医院/002/2401" },
                 made.Rows.Cast<DataRow>().Select(r => string.Join("/", r.ItemArray.Select(v => string.Format(CultureInfo.InvariantCulture, "{0}", v)))).ToArray());
             Assert.Equal(new[] { "请选择专户拨款单数据。", "数据导入成功！是否查看导入操作生成的预算拨款凭证？" }, Screens.Messages.ToArray());
             Assert.Contains("6", Enumerable.Range(0, Main(form).RowCount).Select(r => Convert.ToString(Main(form).Cells[r, Col(form, "BILLGENTYPE")].Tag)));
+
+            // deleting one of them gives its bill's print flag back (凭证已删除) and leaves the other
+            int first = Convert.ToInt32(Query("SELECT TARGPAYID FROM T_RPTARGPAYVOUCHER WHERE BILLGENTYPE = '6' AND N01 = 1").Rows[0][0]);
+            Tick(form, first);
+            Screens.Click(form, "删除");
+            Assert.Equal(2409m, Stored(first)["STATEID"]);
+            Assert.Equal(new[] { "5061/22", "5062/21" }, Ids("SELECT BILLID || '/' || SEQISHAVEPRINT FROM T_SFBILL WHERE BILLID IN (5061, 5062)").ToArray());
             form.Close();
         }
 

@@ -711,10 +711,11 @@ namespace LANDANEX.RP.UI.Clear.UIC
                 //重新将主表的光标定位，并查询相应的明细数据
                 if (base.FPMainVoucher.ActiveSheet.RowCount > 0)
                 {
-                    // DelUI selects the row above the old current row, but never goes below row 0.
-                    // For example, CurRow 0 gives row 0.
+                    // DelUI selects the row above the old current row, but never goes below row 0
+                    // nor past the remaining rows. For example, CurRow 0 gives row 0.
                     int activeRow = this.ClearManageForm.CurRow - 1;
                     if (activeRow < 0) activeRow = 0;
+                    else if (activeRow >= base.FPMainVoucher.ActiveSheet.RowCount) activeRow = base.FPMainVoucher.ActiveSheet.RowCount - 1;
                     base.FPMainVoucher.ActiveSheet.ActiveRowIndex = activeRow;
                     base.FPMainVoucher.Focus();
                     this.ClearManageForm.ClearManagerUIC.QueryDetailVouchers(activeRow);

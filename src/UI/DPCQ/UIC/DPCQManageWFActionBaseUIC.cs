@@ -963,12 +963,16 @@ where c.USERID='-1' and c.APPTYPE='EMPTY' and c.MENUID='-1' and lower(c.KEYCODE)
                 //设置活动行，并查询详细
                 if (FPMainVoucher.ActiveSheet.RowCount > 0)
                 {
-                    // Moves to the row above the old current row, clamped to 0, then loads its
-                    // details.
+                    // Moves to the row above the old current row, kept within the remaining rows,
+                    // then loads its details.
                     int activeRow = DPCQManageForm.CurRow - 1;
                     if (activeRow < 0)
                     {
                         activeRow = 0;
+                    }
+                    else if (activeRow >= FPMainVoucher.ActiveSheet.RowCount)
+                    {
+                        activeRow = FPMainVoucher.ActiveSheet.RowCount - 1;
                     }
                     FPMainVoucher.ActiveSheet.ActiveRowIndex = activeRow;
                     FPMainVoucher.Focus();
