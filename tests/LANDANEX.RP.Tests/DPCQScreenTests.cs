@@ -188,6 +188,12 @@ namespace LANDANEX.RP.Tests
                 Tool(picker, "确定");
             }));
             Assert.Equal(rows + 1, form.fpMainVoucher.ActiveSheet.RowCount);
+            // nothing picked: the save is refused and draws no bill number
+            var serial = LANDANEX.PT.RULE.VchSerialRule.VchSerialRuleFactory.CreateVchSerialRuleBPO();
+            long before = long.Parse(serial.getVchSerialNo(5, "T_RPDIREPAYQUNT", "DPCQNO"));
+            Screens.Click(form, "保存");
+            Assert.Contains(Screens.Messages, m => m.Contains("没有选择直接支付凭证，不能保存!"));
+            Assert.Equal(before + 1, long.Parse(serial.getVchSerialNo(5, "T_RPDIREPAYQUNT", "DPCQNO")));
             Screens.Click(form, "取消");
             Assert.Equal(rows, form.fpMainVoucher.ActiveSheet.RowCount);
             Assert.Equal("操作状态：浏览", form.sbState.Panels[0].Text);

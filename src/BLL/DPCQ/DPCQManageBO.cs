@@ -24,10 +24,15 @@ namespace LANDANEX.RP.BLL.DPCQ
         #region IDPCQManageService 成员
 
         /// <summary>
-        /// 创建清算额度单：所有明细共用一个BILLID和DPCQNO，BILLSEQ从1起顺序编号，在一个事务中保存
+        /// 创建清算额度单：所有明细共用一个BILLID和DPCQNO，BILLSEQ从1起顺序编号，在一个事务中保存；没有明细的单据不保存
         /// </summary>
         public bool CreateDPCQ(List<DPCQVoucherModel> dpcqVoucherModels, ref string errMsg)
         {
+            if (dpcqVoucherModels.Count == 0)
+            {
+                errMsg = "没有选择直接支付凭证，不能保存!";
+                return false;
+            }
             int billId = dpcqVoucherDAO.SelectNewDPCQId();
             string dpcqNo = VchSerialRuleFactory.CreateVchSerialRuleBPO().getVchSerialNo(5, "T_RPDIREPAYQUNT", "DPCQNO");
             for (int i = 0; i < dpcqVoucherModels.Count; i++)

@@ -1354,7 +1354,7 @@ where c.USERID='-1' and c.APPTYPE='EMPTY' and c.MENUID='-1' and lower(c.KEYCODE)
                 Type modelType = Type.GetType("LANDANEX.RP.Model.DPCQ.DPCQVoucherModel");
 
                 // One model per detail row; every model also carries the values of main row
-                // curRow. An empty detail grid makes listModel[0] below throw.
+                // curRow. An empty detail grid is refused by CreateDPCQ before listModel[0] is read.
                 for (int rowIndex = 0; rowIndex < FPDetailVoucher.ActiveSheet.Rows.Count; rowIndex++)
                 {
                     listModel.Add(new DPCQVoucherModel());
