@@ -193,6 +193,11 @@ namespace LANDANEX.RP.Tests
             Assert.Equal(clearId.ToString(), form.fpMainVoucher.ActiveSheet.Cells[form.CurRow, Col(form, 1, "CLEARID")].Text);
             Assert.Equal(new[] { clearId.ToString(), clearId.ToString() }, Column(form.fpDetailVoucher, Col(form, 2, "CLEARID")).Take(2));
             Assert.Equal("操作状态：浏览", form.sbState.Panels[0].Text);
+            // its amount, the sum of its lines, in the list and in its print template
+            Screens.Click(form, "查询");
+            Assert.Equal("2000.50", form.fpMainVoucher.ActiveSheet.Cells[Row(form, "AC1"), Col(form, 1, "AMT")].Text);
+            string print = (string)Query("SELECT MAINSQL FROM T_PTPRINTTEMPLATE WHERE TEMPLATECODE = 'RP_ClearVoucher'").Rows[0][0];
+            Assert.Equal(2000.50m, Query(print + " WHERE pm.BILLID = ?", clearId).Rows[0]["金额"]);
             form.Close();
         }
 
@@ -256,6 +261,7 @@ namespace LANDANEX.RP.Tests
             Assert.Equal(0, ClearId("AI2"));
             Assert.Contains("[ZF9151X]已不存在", report);
             Assert.NotEqual(-1, Row(form, "AI1"));
+            Assert.Equal("22.00", form.fpMainVoucher.ActiveSheet.Cells[Row(form, "AI1"), Col(form, 1, "AMT")].Text);
             form.Close();
         }
 
