@@ -377,12 +377,13 @@ namespace LANDANEX.RP.Tests
             IDCService dc = DCServiceFactory.GetDCService();
             string[] restored = null;
             int enterMovesTo = -1;
+            bool renaming = false;
             Func<Form, bool> answer = dialog =>
             {
                 RPTemplate template = dialog as RPTemplate;
                 if (template != null)
                 {
-                    template.txtName.Text = "直接支付模板";
+                    template.txtName.Text = renaming ? "" : "直接支付模板";
                     template.AcceptButton.PerformClick();
                     return true;
                 }
@@ -390,7 +391,13 @@ namespace LANDANEX.RP.Tests
                 if (templates != null)
                 {
                     SheetView list = templates.grdTemplate.ActiveSheet;
-                    list.ActiveRowIndex = Enumerable.Range(0, list.RowCount).Single(r => list.Cells[r, 0].Text == "直接支付模板");
+                    Func<int> saved = () => Enumerable.Range(0, list.RowCount).Single(r => list.Cells[r, 0].Text == "直接支付模板");
+                    // a rename to an empty name is refused and the name stays
+                    list.ActiveRowIndex = saved();
+                    renaming = true;
+                    Tool(templates, "修改");
+                    renaming = false;
+                    list.ActiveRowIndex = saved();
                     Tool(templates, "导入");
                     return true;
                 }
@@ -426,6 +433,8 @@ namespace LANDANEX.RP.Tests
             Assert.Equal(1, Convert.ToInt32(Query("SELECT COUNT(*) FROM T_RPDIREPAYVOUCHER WHERE DIREPAYID = ? AND BILLGENTYPE = '2' AND BDGAGENCY = 103 AND DIREZEROACCOUNT = 1202 " +
                 "AND DIREPAYNO IS NOT NULL", stored["DIREPAYID"]).Rows[0][0]));
             Assert.Contains("保存模板成功！", Screens.Messages);
+            Assert.Contains("请输入模板名称！", Screens.Messages);
+            Assert.DoesNotContain("更新模板成功！", Screens.Messages);
             form.Close();
         }
         [Fact]

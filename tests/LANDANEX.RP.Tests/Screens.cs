@@ -62,7 +62,8 @@ namespace LANDANEX.RP.Tests
             WhileDialogs(answer, tool.PerformClick);
         }
 
-        // A dialog still open this long after it was answered fails the click, named, instead of holding the run.
+        // A dialog still open this long after it was answered, or whose answer threw, fails the click, named,
+        // instead of holding the run.
         private static readonly TimeSpan LeftOpenLimit = TimeSpan.FromMinutes(1);
 
         public static void WhileDialogs(Func<Form, bool> answer, Action action)
@@ -106,6 +107,11 @@ namespace LANDANEX.RP.Tests
                             FirstButton(open).PerformClick();
                         }
                     }
+                    catch (Exception failure)
+                    {
+                        leftOpen.Add(open.GetType().Name + " “" + open.Text + "” (" + failure.Message + ")");
+                        Close(open);
+                    }
                     finally
                     {
                         nested.Dispose();
@@ -128,7 +134,7 @@ namespace LANDANEX.RP.Tests
             }
             if (leftOpen.Count > 0)
             {
-                throw new InvalidOperationException("dialog left open by the answer: " + string.Join(", ", leftOpen));
+                throw new InvalidOperationException("dialog left open or failed by the answer: " + string.Join(", ", leftOpen));
             }
         }
 

@@ -171,7 +171,7 @@ namespace LANDANEX.RP.UI.BasicForm
 
                 RPTemplate rpTemplate = new RPTemplate(templatename, ispublic);
 
-                if (rpTemplate.ShowDialog() == DialogResult.OK)
+                if (rpTemplate.ShowDialog() == DialogResult.OK && rpTemplate.CheckValid())
                 {
                     string strMsg = "";
                     // Name and shared flag are taken from the edit dialog's controls after it
@@ -194,7 +194,8 @@ namespace LANDANEX.RP.UI.BasicForm
                 }
                 else
                 {
-                    // On cancel the header mark is removed and the grid is not reloaded.
+                    // On cancel, or a name refused by CheckValid, the header mark is removed and the
+                    // grid is not reloaded.
                     grdTemplate.ActiveSheet.RowHeader.Cells[CurRow, 0].Text = "";
                     return;
                 }
