@@ -194,6 +194,25 @@ namespace LANDANEX.RP.Tests
                 Query("DELETE FROM T_WFDTO WHERE WFDESCID = 241 AND BILLID = 95001");
             }
             Assert.DoesNotContain(Screens.Messages, m => m.Contains("错误"));
+
+            // a source query that finds nothing empties the list it found before
+            int left = -1;
+            Screens.Click(form, "新增", dialog =>
+            {
+                PVSelectSourceVoucherForm picker = dialog as PVSelectSourceVoucherForm;
+                picker?.BeginInvoke(new MethodInvoker(delegate
+                {
+                    picker.pnlSumSourceType.Controls.Cast<RadioButton>().Single(o => o.Text == "预算用款计划").Checked = true;
+                    Tool(picker, "查询");
+                    ElementItem fund = DCServiceFactory.GetDCService().GetSingleElementItem("FUNDTYPE", 2);
+                    SetGroupValue(picker, form, "FUNDTYPE", fund.ElemnetItemName, fund);
+                    Tool(picker, "查询");
+                    left = picker.grdSourceVoucherMain.ActiveSheet.RowCount;
+                    Tool(picker, "取消");
+                }));
+                return picker != null;
+            });
+            Assert.Equal(0, left);
             form.Close();
         }
 

@@ -417,6 +417,7 @@ namespace LANDANEX.RP.UI.PV.UIC.PVSourceSumUIC
             try
             {
                 this.FPDetailVoucher.ActiveSheet.RowCount = 0;
+                this.FPMainVoucher.ActiveSheet.RowCount = 0;
                 string sql = this.SourceVoucherGridUIC.DynamicSqlA(this.VoucherMainTableDefine, this.sourceVoucherID, this.TableAliaseName,
                     this.GenerateWhereConditionString());
                 this.QueryAndDisplaySourceVoucherData(this.FPMainVoucher, this.GenerateFilterRepeatRowCondition(sql), true);
