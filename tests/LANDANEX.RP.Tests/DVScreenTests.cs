@@ -452,10 +452,12 @@ namespace LANDANEX.RP.Tests
                 Screens.Click(form, "保存");
                 Assert.Equal(new object[] { "已修改", 150m, "文华文具商店", 2411 }, new[] { Stored(52510)["DIGEST"], Stored(52510)["AMT"], Stored(52510)["RECINAME"], States(52510)[0] });
 
+                Func<string[]> shown = () => Enumerable.Range(1, sheet.ColumnCount - 1).Where(c => sheet.Columns[c].Visible).Select(c => sheet.Cells[Row(form, 52510), c].Text).ToArray();
+                string[] beforeModify = shown();
                 Screens.Click(form, "修改");
                 sheet.Cells[Row(form, 52510), Col(form, "DIGEST")].Text = "不要了";
                 Screens.Click(form, "取消");
-                Assert.Equal("已修改", sheet.Cells[Row(form, 52510), Col(form, "DIGEST")].Text);
+                Assert.Equal(beforeModify, shown());
                 Assert.Equal("已修改", Stored(52510)["DIGEST"]);
 
                 Tick(form, 52511);

@@ -327,11 +327,13 @@ namespace LANDANEX.RP.Tests
             Assert.Equal("已修改", Stored(90004)["DIGEST"]);
             Assert.Equal("第二中学", Stored(90004)["RECINAME"]);
 
+            Func<string[]> shown = () => Enumerable.Range(1, sheet.ColumnCount - 1).Where(c => sheet.Columns[c].Visible).Select(c => sheet.Cells[Row(form, 90004), c].Text).ToArray();
+            string[] beforeModify = shown();
             Screens.Click(form, "修改");
             sheet.Cells[Row(form, 90004), Col(form, "DIGEST")].Text = "不要了";
             Screens.Click(form, "取消");
+            Assert.Equal(beforeModify, shown());
             Assert.Equal("已修改", sheet.Cells[Row(form, 90004), Col(form, "DIGEST")].Text);
-            Assert.Equal("[01]一般预算", sheet.Cells[Row(form, 90004), Col(form, "FUNDTYPE")].Text);
             Assert.Equal("已修改", Stored(90004)["DIGEST"]);
 
             Tick(form, 90005);

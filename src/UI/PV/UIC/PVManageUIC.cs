@@ -2008,12 +2008,18 @@ namespace LANDANEX.RP.UI.PV.UIC
                 string tempStr = "";
 
                 // Each query column goes to the sheet column of its code; a coded column comes back as
-                // CODE_1 (the text shown) and CODE_2 (the id, skipped). If it returns no rows, Rows[0] throws.
+                // CODE_1 (the text shown) and CODE_2 (the id, the cell's Tag). If it returns no rows, Rows[0] throws.
                 for (int col = 0; col < voucherInfo.Columns.Count; col++)
                 {
                     string code = voucherInfo.Columns[col].ColumnName;
-                    int sheetCol = this.RPDataGridStyleUIC.GetFieldVColNo((int)(LANDANEX.PT.FpSpeadControl.ColumnType.Main), code.EndsWith("_1") ? code.Substring(0, code.Length - 2) : code);
+                    bool isId = code.EndsWith("_2");
+                    int sheetCol = this.RPDataGridStyleUIC.GetFieldVColNo((int)(LANDANEX.PT.FpSpeadControl.ColumnType.Main), code.EndsWith("_1") || isId ? code.Substring(0, code.Length - 2) : code);
                     if (sheetCol == -1) continue;
+                    if (isId)
+                    {
+                        this.FPMainVoucher.ActiveSheet.Cells[fpSelectedRowIndex, sheetCol].Tag = voucherInfo.Rows[0][col];
+                        continue;
+                    }
                     tempStr = voucherInfo.Rows[0][col].ToString();
                     if (!tempStr.Equals("[]"))
                     {
@@ -2022,6 +2028,9 @@ namespace LANDANEX.RP.UI.PV.UIC
 
                     this.FPMainVoucher.ActiveSheet.Cells[fpSelectedRowIndex, sheetCol].Locked = true;
                 }
+                // The payer and generation-type texts as the query shows them.
+                this.UpdatePayNameColumns(fpSelectedRowIndex, this.PayNameColIndex.Value);
+                this.SetBillGenTypeName(fpSelectedRowIndex);
 
                 this.FPMainVoucher.ActiveSheet.RowHeader.Cells[fpSelectedRowIndex, (int)LANDANEX.PT.FpSpeadControl.FixColumn.colCurrentRecord].Text = this.FPMainVoucher.ActiveSheet.RowHeader.Cells[fpSelectedRowIndex, (int)LANDANEX.PT.FpSpeadControl.FixColumn.colCurrentRecord].Tag.ToString();
 
