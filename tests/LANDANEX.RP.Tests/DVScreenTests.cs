@@ -255,6 +255,8 @@ namespace LANDANEX.RP.Tests
                 Select(form, 52502);
                 Assert.Equal(0, form.fpDetailVoucher.ActiveSheet.RowCount);
                 Assert.Equal("手动", form.fpMainVoucher.ActiveSheet.Cells[Row(form, 52502), Col(form, "BILLGENTYPE")].Text);
+                // an element column with no value is blank
+                Assert.Equal("", form.fpMainVoucher.ActiveSheet.Cells[Row(form, 52501), Col(form, "AGENCYBANK")].Text);
 
                 Tick(form, 52501, 52502);
                 Assert.Equal("选中项合计：2,000.00元", form.sbState.Panels[2].Text);

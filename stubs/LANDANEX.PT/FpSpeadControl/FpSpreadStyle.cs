@@ -205,7 +205,7 @@ namespace LANDANEX.PT.FpSpeadControl
                 string item = "E_" + column.ColumnCode;
                 string text = info.VmMainShow.ShowStyle == (int)DisplayStyles.CodeOnly ? item + ".ITEMCODE"
                     : info.VmMainShow.ShowStyle == (int)DisplayStyles.NameOnly ? item + ".ITEMNAME"
-                    : "'[' || " + item + ".ITEMCODE || ']' || " + item + ".ITEMNAME";
+                    : "CASE WHEN " + item + ".ITEMID IS NOT NULL THEN '[' || " + item + ".ITEMCODE || ']' || " + item + ".ITEMNAME END";
                 columns.AppendFormat(", {0} AS {1}_1, {2}.ITEMID AS {1}_2", text, column.ColumnCode, item);
                 joins.AppendFormat(" LEFT JOIN {0}{1} {2} ON {2}.{3} = {4}", Db.Schema, dc.GetSingleTableByElement(column.SourceElement).TableCode,
                     item, column.DataType == "S" ? "ITEMCODE" : "ITEMID", field);
