@@ -116,6 +116,7 @@ namespace LANDANEX.RP.Tests
         public void QueryListsPendingAndDoneVouchersWithDetailsAndTheTickedTotal()
         {
             PVManageForm form = (PVManageForm)Screens.Open(1001);
+            Assert.False(Screens.FindTool(form, "设计模板").IsOnOverflow); // the form opens as wide as its toolbar
             Screens.Click(form, "查询");
             Assert.Equal(Ids("SELECT BILLID FROM T_WFDTO WHERE WFDESCID = 240 AND STATEID = 2401"), Column(form, "TARGPAYID"));
             decimal total = Convert.ToDecimal(Query("SELECT SUM(v.AMT) FROM T_RPTARGPAYVOUCHER v, T_WFDTO w WHERE w.BILLID = v.TARGPAYID AND w.STATEID = 2401").Rows[0][0]);

@@ -189,6 +189,7 @@ namespace LANDANEX.RP.UI.PV.Forms
             // 
             // PVManageForm
             // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.ClientSize = new System.Drawing.Size(1016, 734);
             this.Controls.Add(this._PVManageForm_Toolbars_Dock_Area_Left);
             this.Controls.Add(this._PVManageForm_Toolbars_Dock_Area_Right);
