@@ -80,21 +80,16 @@ namespace LANDANEX.RP.Tests
             Raise(form.fpMainVoucher, "RaiseSelectionChanged", Row(form, id));
         }
 
-        private static IEnumerable<Control> All(Control parent)
-        {
-            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
-        }
-
         // Answers a list picker: chooses the item whose first column is id (and, on the status picker, waiting or done).
         private static bool Choose(Form dialog, string id, bool done = false)
         {
-            ListView list = All(dialog).OfType<ListView>().SingleOrDefault();
+            ListView list = Screens.All(dialog).OfType<ListView>().SingleOrDefault();
             if (list == null)
             {
                 return false;
             }
             list.Items.Cast<ListViewItem>().Single(i => i.Text == id).Selected = true;
-            foreach (RadioButton option in All(dialog).OfType<RadioButton>())
+            foreach (RadioButton option in Screens.All(dialog).OfType<RadioButton>())
             {
                 option.Checked = (option.Text == "已办") == done;
             }
@@ -207,7 +202,7 @@ namespace LANDANEX.RP.Tests
                 {
                     return false;
                 }
-                All(dialog).OfType<Button>().Single(b => b.Text == button).PerformClick();
+                Screens.All(dialog).OfType<Button>().Single(b => b.Text == button).PerformClick();
                 return true;
             };
         }
@@ -301,13 +296,7 @@ namespace LANDANEX.RP.Tests
                 Func<Form, bool> answer = dialog =>
                 {
                     shown.Add(dialog.Text);
-                    Button ok = All(dialog).OfType<Button>().FirstOrDefault(b => b.Name == "btnOK");
-                    if (ok != null)
-                    {
-                        All(dialog).OfType<ComboBox>().First().SelectedIndex = 0;
-                        ok.PerformClick();
-                    }
-                    else
+                    if (!Screens.ChooseFormat(dialog, 0))
                     {
                         dialog.Close();
                     }
@@ -651,6 +640,59 @@ namespace LANDANEX.RP.Tests
             form.Close();
         }
 
+        // The top left of what is drawn on a page (its dark pixels).
+        private static System.Drawing.Point Ink(System.Drawing.Bitmap page)
+        {
+            System.Drawing.Point ink = new System.Drawing.Point(int.MaxValue, int.MaxValue);
+            for (int y = 0; y < 300; y++)
+            {
+                for (int x = 0; x < 500; x++)
+                {
+                    if (page.GetPixel(x, y).GetBrightness() < 0.5f)
+                    {
+                        ink = new System.Drawing.Point(Math.Min(ink.X, x), Math.Min(ink.Y, y));
+                    }
+                }
+            }
+            return ink;
+        }
+
+        [Fact]
+        public void PrintOffsetSetMovesThePagesOfThatFormatAndKeepsTheOffsets()
+        {
+            DVManageForm form = (DVManageForm)Screens.Open(1004);
+            Screens.Click(form, "查询");
+            Tick(form, 52501);
+            decimal[] shown = null;
+            Func<decimal, decimal, System.Drawing.Point> setAndPreview = (right, down) =>
+            {
+                Screens.Click(form, "打印微调", dialog =>
+                {
+                    NumericUpDown[] offsets = Screens.All(dialog).OfType<NumericUpDown>().ToArray();
+                    if (offsets.Length == 0)
+                    {
+                        return Screens.ChooseFormat(dialog, 0);
+                    }
+                    shown = offsets.Select(o => o.Value).ToArray();
+                    offsets[0].Value = right;
+                    offsets[1].Value = down;
+                    dialog.AcceptButton.PerformClick();
+                    return true;
+                });
+                System.Drawing.Bitmap page = null;
+                Screens.Click(form, "预览", dialog => Screens.ChooseFormat(dialog, 0) || (page = Screens.PreviewPage(dialog)) != null);
+                return Ink(page);
+            };
+            System.Drawing.Point start = setAndPreview(0, 0);
+            System.Drawing.Point moved = setAndPreview(10, 5);
+            // 10 and 5 mm at the page images' 100 dots an inch, read back from the user's settings when asked again
+            Assert.InRange(moved.X - start.X, 39, 40);
+            Assert.InRange(moved.Y - start.Y, 19, 20);
+            setAndPreview(0, 0);
+            Assert.Equal(new[] { 10m, 5m }, shown);
+            form.Close();
+        }
+
         [Fact]
         public void HistoryAndSaveTheGridAsExcel()
         {
@@ -666,7 +708,7 @@ namespace LANDANEX.RP.Tests
                 string[] history = null;
                 Screens.Click(form, "历史", dialog =>
                 {
-                    history = All(dialog).OfType<ListView>().Single().Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text + "/" + i.SubItems[4].Text).ToArray();
+                    history = Screens.All(dialog).OfType<ListView>().Single().Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text + "/" + i.SubItems[4].Text).ToArray();
                     dialog.Close();
                     return true;
                 });

@@ -376,10 +376,8 @@ namespace LANDANEX.RP.Tests
                 {
                     return false;
                 }
-                if (dialog is LANDANEX.RP.UI.BasicForm.RPSelectPrintManagerForm)
+                if (Screens.ChooseFormat(dialog, 0))
                 {
-                    ((ComboBox)dialog.Controls.Find("cboVoucherType", true)[0]).SelectedIndex = 0;
-                    ((Button)dialog.Controls.Find("btnOK", true)[0]).PerformClick();
                     return true;
                 }
                 shown.Add(dialog.Text);
@@ -394,6 +392,62 @@ namespace LANDANEX.RP.Tests
             Screens.Click(form, "历史", answer);
             Assert.Equal(new[] { "预算拨款凭证", "预算拨款凭证汇总", "单据历史（90001）" }, shown.ToArray());
             Assert.Empty(Screens.Messages);
+            form.Close();
+        }
+
+        [Fact]
+        public void PrintSetChoosesALandscapePageForTheNextPreviewsOfThatFormat()
+        {
+            PVManageForm form = (PVManageForm)Screens.Open(1001);
+            Screens.Click(form, "打印设置", dialog =>
+            {
+                RadioButton landscape = Screens.All(dialog).OfType<RadioButton>().SingleOrDefault(r => r.Text == "横向");
+                if (landscape == null)
+                {
+                    return Screens.ChooseFormat(dialog, 1);
+                }
+                landscape.Checked = true;
+                dialog.AcceptButton.PerformClick();
+                return true;
+            });
+            Screens.Click(form, "查询");
+            Tick(form, 90001);
+            List<System.Drawing.Bitmap> pages = new List<System.Drawing.Bitmap>();
+            foreach (int format in new[] { 1, 0, 1 })
+            {
+                Screens.Click(form, "预览", dialog =>
+                {
+                    System.Drawing.Bitmap page = Screens.ChooseFormat(dialog, format) ? null : Screens.PreviewPage(dialog);
+                    pages.AddRange(new[] { page }.Where(p => p != null));
+                    return page != null || dialog.Name == "RPSelectPrintManagerForm";
+                });
+            }
+            Assert.Equal(new[] { true, false, true }, pages.Select(page => page.Width > page.Height));
+            form.Close();
+        }
+
+        [Fact]
+        public void DesignTemplateShowsTheChosenFormatsTemplateAndNothingWhenCancelled()
+        {
+            PVManageForm form = (PVManageForm)Screens.Open(1001);
+            List<string> shown = new List<string>();
+            foreach (int format in new[] { -1, 1 })
+            {
+                Screens.Click(form, "设计模板", dialog =>
+                {
+                    if (Screens.ChooseFormat(dialog, format))
+                    {
+                        return true;
+                    }
+                    shown.Add(Screens.All(dialog).OfType<TextBox>().Single().Text);
+                    dialog.Close();
+                    return true;
+                });
+            }
+            DataRow template = Query("SELECT * FROM T_PTPRINTTEMPLATE WHERE TEMPLATECODE = 'YSBKPZ_DH.TIC'").Rows[0];
+            Assert.Contains("YSBKPZ_DH.TIC", shown.Single());
+            Assert.Contains((string)template["MAINSQL"], shown.Single());
+            Assert.Contains((string)template["DETAILSQL"], shown.Single());
             form.Close();
         }
 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using LANDANEX.Framework.UI.BussinessBaseForm;
@@ -201,6 +202,46 @@ namespace LANDANEX.RP.Tests
                 }
             }
             return null;
+        }
+
+        // A control's controls, and theirs, in order.
+        public static IEnumerable<Control> All(Control parent)
+        {
+            foreach (Control control in parent.Controls)
+            {
+                yield return control;
+                foreach (Control inner in All(control))
+                {
+                    yield return inner;
+                }
+            }
+        }
+
+        // Answers the print-format dialog (RPSelectPrintManagerForm) with the format at index, or 取消 when index is -1;
+        // false for any other form.
+        public static bool ChooseFormat(Form dialog, int index)
+        {
+            if (dialog.Name != "RPSelectPrintManagerForm")
+            {
+                return false;
+            }
+            if (index >= 0)
+            {
+                ((ComboBox)dialog.Controls.Find("cboVoucherType", true)[0]).SelectedIndex = index;
+            }
+            ((Button)dialog.Controls.Find(index >= 0 ? "btnOK" : "btnCancel", true)[0]).PerformClick();
+            return true;
+        }
+
+        // The first page of the stand-in's preview window (no printer here), the window closed; null for other forms.
+        public static System.Drawing.Bitmap PreviewPage(Form dialog)
+        {
+            PictureBox page = All(dialog).OfType<PictureBox>().FirstOrDefault();
+            if (page != null)
+            {
+                dialog.Close();
+            }
+            return page == null ? null : (System.Drawing.Bitmap)page.Image;
         }
 
         // A folder under the temporary folder, emptied, for the files one test writes and reads back.

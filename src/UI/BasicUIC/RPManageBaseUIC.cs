@@ -6,6 +6,7 @@ using DDTek.Oracle;
 using FarPoint.Win.Spread;
 using LANDANEX.Framework.UI.BussinessBaseForm;
 using LANDANEX.PT.FpSpeadControl;
+using LANDANEX.PT.Report.FastReportNet;
 using LANDANEX.PT.UIControl;
 using LANDANEX.RP.BLL;
 using LANDANEX.RP.UI.BasicForm;
@@ -312,17 +313,35 @@ namespace LANDANEX.RP.UI.BasicUIC
 
         internal void PrintSet()
         {
-            ShowInformationMsg("打印使用系统的默认打印机，无需另行设置。");
+            ForSelectedVoucherPrint(BasePrint.PageSetup);
         }
 
         internal void PrintOffsetSet()
         {
-            ShowInformationMsg("打印位置由打印模板决定，无需微调。");
+            ForSelectedVoucherPrint(BasePrint.OffsetSet);
         }
 
         internal void DesignTemplate()
         {
-            ShowInformationMsg("打印模板在凭证打印配置中维护。");
+            ForSelectedVoucherPrint(BasePrint.DesignTemplate);
+        }
+
+        /// <summary>
+        /// 选择打印格式（同打印），对其打印模板（Para1）执行 action；取消时什么也不做。
+        /// </summary>
+        private void ForSelectedVoucherPrint(Action<string> action)
+        {
+            RPSelectPrintManagerForm dialog = new RPSelectPrintManagerForm(VoucherDefineInfo.VoucherID, VoucherPrintManage.VoucherPrintList, false);
+            if (dialog.ShowDialog(BussnessForm) != DialogResult.OK)
+            {
+                return;
+            }
+            if (dialog.SelectedVoucherPrint == null)
+            {
+                ShowInformationMsg("没有可用的打印格式！\r\n请检查凭证打印配置。");
+                return;
+            }
+            action(dialog.SelectedVoucherPrint.Para1);
         }
         #endregion
     }

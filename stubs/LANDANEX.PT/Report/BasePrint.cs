@@ -3,30 +3,39 @@
 // (the callers' WHERE, on alias pm, is appended); their rows are laid out as lines on a PrintDocument,
 // previewed in a PrintPreviewDialog or printed. With no printer (Mono refuses both then) the same pages
 // are drawn on A4 images: shown in a plain preview window, or drawn and dropped when printing.
+// Per template: the page settings chosen in PageSetup (the framework's dialog; with no printer, which Mono's
+// dialog refuses, a plain portrait/landscape choice) hold while the program runs; the offsets (mm) chosen
+// in OffsetSet are kept in the user's settings and move the drawn pages. There is no designer:
+// DesignTemplate shows the template read-only.
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Drawing.Printing;
+using System.Globalization;
 using System.Windows.Forms;
 using LANDANEX.DC;
+using Raltetec.Tools.UtilityLib.ApplicationContext;
 
 namespace LANDANEX.PT.Report.FastReportNet
 {
     public class BasePrint
     {
+        private static readonly Dictionary<string, PageSettings> pageSettings = new Dictionary<string, PageSettings>();
+        private static readonly Dictionary<string, bool> landscape = new Dictionary<string, bool>();
         private readonly PrintDocument document = new PrintDocument();
         private readonly List<string[]> lines = new List<string[]>();
+        private readonly string templateCode;
         private int nextLine;
 
         public BasePrint(string templateCode, string mainWhere, string detailWhere, string para, int menuId)
         {
-            DataTable templates = Db.Query("SELECT * FROM " + Db.Schema + "T_PTPRINTTEMPLATE WHERE TEMPLATECODE = ?", templateCode);
-            if (templates.Rows.Count == 0)
+            DataRow template = Template(templateCode);
+            this.templateCode = templateCode;
+            if (pageSettings.ContainsKey(templateCode))
             {
-                throw new ApplicationException("打印模板" + templateCode + "不存在。");
+                document.DefaultPageSettings = pageSettings[templateCode];
             }
-            DataRow template = templates.Rows[0];
             document.DocumentName = Db.Str(template, "TEMPLATENAME");
             lines.Add(new[] { document.DocumentName });
             AddLines(Db.Query(Db.Str(template, "MAINSQL") + mainWhere));
@@ -63,8 +72,91 @@ namespace LANDANEX.PT.Report.FastReportNet
             }
         }
 
+        private static DataRow Template(string templateCode)
+        {
+            DataTable templates = Db.Query("SELECT * FROM " + Db.Schema + "T_PTPRINTTEMPLATE WHERE TEMPLATECODE = ?", templateCode);
+            if (templates.Rows.Count == 0)
+            {
+                throw new ApplicationException("打印模板" + templateCode + "不存在。");
+            }
+            return templates.Rows[0];
+        }
+
+        // The template's offsets in mm, "x,y" in the user's settings.
+        private static decimal[] Offset(string templateCode)
+        {
+            string[] saved = AppSetting.GetAppSetingByName("PrintOffset-" + templateCode).Split(',');
+            return saved.Length == 2 ? Array.ConvertAll(saved, v => decimal.Parse(v, CultureInfo.InvariantCulture)) : new decimal[2];
+        }
+
+        // A plain dialog of these fields with 确定 and 取消; true when confirmed.
+        private static bool Ask(string title, params Control[] fields)
+        {
+            using (Form form = new Form { Text = title, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, FormBorderStyle = FormBorderStyle.FixedDialog,
+                StartPosition = FormStartPosition.CenterParent, MinimizeBox = false, MaximizeBox = false, ShowInTaskbar = false })
+            {
+                FlowLayoutPanel panel = new FlowLayoutPanel { AutoSize = true, FlowDirection = FlowDirection.TopDown, Padding = new Padding(8) };
+                panel.Controls.AddRange(fields);
+                Button ok = new Button { Text = "确定", DialogResult = DialogResult.OK };
+                Button cancel = new Button { Text = "取消", DialogResult = DialogResult.Cancel };
+                FlowLayoutPanel buttons = new FlowLayoutPanel { AutoSize = true };
+                buttons.Controls.AddRange(new Control[] { ok, cancel });
+                panel.Controls.Add(buttons);
+                form.Controls.Add(panel);
+                form.AcceptButton = ok;
+                form.CancelButton = cancel;
+                return form.ShowDialog() == DialogResult.OK;
+            }
+        }
+
+        public static void PageSetup(string templateCode)
+        {
+            PageSettings settings = pageSettings.ContainsKey(templateCode) ? pageSettings[templateCode] : new PageSettings();
+            if (settings.PrinterSettings.IsValid)
+            {
+                using (PageSetupDialog dialog = new PageSetupDialog { PageSettings = settings })
+                {
+                    if (dialog.ShowDialog() == DialogResult.OK)
+                    {
+                        pageSettings[templateCode] = settings;
+                    }
+                }
+                return;
+            }
+            bool wasLandscape;
+            landscape.TryGetValue(templateCode, out wasLandscape);
+            RadioButton portrait = new RadioButton { Text = "纵向", Checked = !wasLandscape };
+            RadioButton wide = new RadioButton { Text = "横向", Checked = wasLandscape };
+            if (Ask("页面设置", portrait, wide))
+            {
+                landscape[templateCode] = wide.Checked;
+            }
+        }
+
+        public static void OffsetSet(string templateCode)
+        {
+            decimal[] offset = Offset(templateCode);
+            NumericUpDown x = new NumericUpDown { Minimum = -100, Maximum = 100, DecimalPlaces = 1, Value = offset[0] };
+            NumericUpDown y = new NumericUpDown { Minimum = -100, Maximum = 100, DecimalPlaces = 1, Value = offset[1] };
+            if (Ask("打印微调", new Label { Text = "向右（毫米）", AutoSize = true }, x, new Label { Text = "向下（毫米）", AutoSize = true }, y))
+            {
+                AppSetting.SaveAppSetting("PrintOffset-" + templateCode, string.Join(",", x.Value.ToString(CultureInfo.InvariantCulture), y.Value.ToString(CultureInfo.InvariantCulture)));
+            }
+        }
+
+        public static void DesignTemplate(string templateCode)
+        {
+            DataRow template = Template(templateCode);
+            TextBox text = new TextBox { Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Both, WordWrap = false, Size = new Size(640, 300),
+                Text = "模板：" + templateCode + " " + Db.Str(template, "TEMPLATENAME") + "\r\n\r\n主查询：\r\n" + Db.Str(template, "MAINSQL")
+                    + "\r\n\r\n明细查询：\r\n" + Db.Str(template, "DETAILSQL") };
+            Ask("设计模板", text);
+        }
+
         private void PrintPage(object sender, PrintPageEventArgs e)
         {
+            decimal[] offset = Offset(templateCode);
+            e.Graphics.TranslateTransform((float)offset[0] * 100 / 25.4f, (float)offset[1] * 100 / 25.4f);
             Font font = Control.DefaultFont;
             float lineHeight = font.GetHeight(e.Graphics) + 4;
             float y = e.MarginBounds.Top;
@@ -90,13 +182,15 @@ namespace LANDANEX.PT.Report.FastReportNet
             List<Image> pages = new List<Image>();
             PrintPageEventArgs e;
             nextLine = 0;
+            bool wide;
+            landscape.TryGetValue(templateCode, out wide);
             do
             {
-                Bitmap page = new Bitmap(827, 1169);
+                Bitmap page = wide ? new Bitmap(1169, 827) : new Bitmap(827, 1169);
                 using (Graphics graphics = Graphics.FromImage(page))
                 {
                     graphics.Clear(Color.White);
-                    e = new PrintPageEventArgs(graphics, new Rectangle(80, 80, 667, 1009), new Rectangle(0, 0, 827, 1169), null);
+                    e = new PrintPageEventArgs(graphics, new Rectangle(80, 80, page.Width - 160, page.Height - 160), new Rectangle(0, 0, page.Width, page.Height), null);
                     PrintPage(document, e);
                 }
                 pages.Add(page);
