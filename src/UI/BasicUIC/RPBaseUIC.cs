@@ -33,6 +33,8 @@ namespace LANDANEX.RP.UI.BasicUIC
         private VmVoucherDefine voucherDefineInfo;
         private DicTable voucherMainTableDefine;
         private DicTable voucherDetailTableDefine;
+        private EditState editState;
+        private RPManageDataGridStyleUIC rpDataGridStyleUIC;
 
         /// <summary>
         /// 子类中的 ApplicationContext 指平台的应用上下文（同时引用 System.Windows.Forms 时不再有歧义）。
@@ -72,12 +74,20 @@ namespace LANDANEX.RP.UI.BasicUIC
         /// <summary>
         /// 当前的编辑状态（浏览、新增、修改……）。
         /// </summary>
-        internal EditState EditState { get; set; }
+        internal EditState EditState
+        {
+            get { return editState; }
+            set { editState = value; }
+        }
 
         /// <summary>
         /// 主、子单据表格的样式（由子类创建）。
         /// </summary>
-        internal RPManageDataGridStyleUIC RPDataGridStyleUIC { get; set; }
+        internal RPManageDataGridStyleUIC RPDataGridStyleUIC
+        {
+            get { return rpDataGridStyleUIC; }
+            set { rpDataGridStyleUIC = value; }
+        }
 
         /// <summary>
         /// 平台生成的查询语句中主表的别名。

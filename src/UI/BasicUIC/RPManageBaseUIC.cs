@@ -24,6 +24,7 @@ namespace LANDANEX.RP.UI.BasicUIC
         private readonly IRPManageService rpManageService = RPBOFactory.GetRPManageService();
         private List<string> filterColumns;
         private VoucherPrintManage voucherPrintManage;
+        private DateTime printDatetime;
 
         public RPManageBaseUIC(RPRootForm bussnessForm, FpSpread fpMainVoucher, FpSpread fpDetailVoucher)
             : base(bussnessForm, fpMainVoucher, fpDetailVoucher)
@@ -54,7 +55,11 @@ namespace LANDANEX.RP.UI.BasicUIC
         /// <summary>
         /// 打印日期，由选择打印格式的对话框设置。
         /// </summary>
-        protected DateTime PrintDatetime { get; set; }
+        protected DateTime PrintDatetime
+        {
+            get { return printDatetime; }
+            set { printDatetime = value; }
+        }
 
         /// <summary>
         /// 主单据中的编码列：选择来源单据时按它们分组过滤。

@@ -16,9 +16,25 @@ namespace LANDANEX.RP.UI.BasicUIC
     /// </summary>
     public class VoucherPrint
     {
-        public int VoucherPrintID { get; set; }
-        public string Name { get; set; }
-        public string Para1 { get; set; }
+        private int m_voucherprintid;
+        private string m_name;
+        private string m_para1;
+
+        public int VoucherPrintID
+        {
+            get { return m_voucherprintid; }
+            set { m_voucherprintid = value; }
+        }
+        public string Name
+        {
+            get { return m_name; }
+            set { m_name = value; }
+        }
+        public string Para1
+        {
+            get { return m_para1; }
+            set { m_para1 = value; }
+        }
 
         public override string ToString()
         {

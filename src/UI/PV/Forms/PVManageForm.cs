@@ -232,7 +232,7 @@ namespace LANDANEX.RP.UI.PV.Forms
             }
             catch (Exception ex)
             {
-                Raltetec.Tools.UtilityLib.UI.ExceptionHandling.MessageBoxEx.ShowEx(this, ex, "", "", MessageBoxIcon.Error);
+                Raltetec.Tools.UtilityLib.UI.ExceptionHandling.MessageBoxEx.ShowEx(this, ex, "", Resource.AppTitle, MessageBoxIcon.Error);
             }
         }
     }
