@@ -417,9 +417,16 @@ namespace LANDANEX.RP.Tests
             {
                 Screens.Click(form, "预览", dialog =>
                 {
-                    System.Drawing.Bitmap page = Screens.ChooseFormat(dialog, format) ? null : Screens.PreviewPage(dialog);
-                    pages.AddRange(new[] { page }.Where(p => p != null));
-                    return page != null || dialog.Name == "RPSelectPrintManagerForm";
+                    if (Screens.ChooseFormat(dialog, format))
+                    {
+                        return true;
+                    }
+                    System.Drawing.Bitmap page = Screens.PreviewPage(dialog);
+                    if (page != null)
+                    {
+                        pages.Add(page);
+                    }
+                    return page != null;
                 });
             }
             Assert.Equal(new[] { true, false, true }, pages.Select(page => page.Width > page.Height));

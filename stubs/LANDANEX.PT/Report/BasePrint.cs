@@ -26,12 +26,14 @@ namespace LANDANEX.PT.Report.FastReportNet
         private readonly PrintDocument document = new PrintDocument();
         private readonly List<string[]> lines = new List<string[]>();
         private readonly string templateCode;
+        private readonly decimal[] offset;
         private int nextLine;
 
         public BasePrint(string templateCode, string mainWhere, string detailWhere, string para, int menuId)
         {
             DataRow template = Template(templateCode);
             this.templateCode = templateCode;
+            offset = Offset(templateCode);
             if (pageSettings.ContainsKey(templateCode))
             {
                 document.DefaultPageSettings = pageSettings[templateCode];
@@ -155,7 +157,6 @@ namespace LANDANEX.PT.Report.FastReportNet
 
         private void PrintPage(object sender, PrintPageEventArgs e)
         {
-            decimal[] offset = Offset(templateCode);
             e.Graphics.TranslateTransform((float)offset[0] * 100 / 25.4f, (float)offset[1] * 100 / 25.4f);
             Font font = Control.DefaultFont;
             float lineHeight = font.GetHeight(e.Graphics) + 4;
