@@ -122,6 +122,10 @@ namespace LANDANEX.RP.Tests
             Raise(form.fpMainVoucher, "RaiseSelectionChanged", Row(form, "A9201"));
             Assert.Equal(new[] { "ZF9104", "ZF9105", "" }, Column(form.fpDetailVoucher, Col(form, 2, "DIREPAYNO")));
             Assert.Equal("1000.00", form.fpDetailVoucher.ActiveSheet.Cells[2, Col(form, 2, "AMT")].Text);
+            Raise(form.fpMainVoucher, "RaiseSelectionChanged", Row(form, "A9202"));
+            Screens.Click(form, "查询"); // shows the first row's lines
+            Raise(form.fpMainVoucher, "RaiseSelectionChanged", Row(form, "A9202"));
+            Assert.Equal(new[] { "ZF9106", "" }, Column(form.fpDetailVoucher, Col(form, 2, "DIREPAYNO")));
 
             Tick(form, "A9201");
             Tick(form, "A9202");

@@ -123,6 +123,10 @@ namespace LANDANEX.RP.Tests
             Assert.Equal(new[] { "2601200006", "2601200007", "" }, Column(form.fpDetailVoucher, "DIREPAYNO"));
             Assert.Equal(new[] { "1", "2", "" }, Column(form.fpDetailVoucher, "BILLSEQ"));
             Assert.Equal(new[] { "1000.00", "500.75", "1500.75" }, Column(form.fpDetailVoucher, "AMT"));
+            Raise(form.fpMainVoucher, "RaiseSelectionChanged", Row(form, 9200));
+            Screens.Click(form, "查询"); // shows the first row's lines
+            Raise(form.fpMainVoucher, "RaiseSelectionChanged", Row(form, 9200));
+            Assert.Equal(new[] { "2601200008", "" }, Column(form.fpDetailVoucher, "DIREPAYNO"));
 
             Tick(form, 9100, 9200, 9100);
             Assert.Equal(false, form.fpMainVoucher.ActiveSheet.Cells[Row(form, 9100), 0].Value);

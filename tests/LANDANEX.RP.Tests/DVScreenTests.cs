@@ -247,6 +247,9 @@ namespace LANDANEX.RP.Tests
                 Assert.Equal(new[] { "500.00", "700.00" }, Enumerable.Range(0, form.fpDetailVoucher.ActiveSheet.RowCount)
                     .Select(r => form.fpDetailVoucher.ActiveSheet.Cells[r, Col(form, "AMT", 2)].Text).OrderBy(s => s));
                 Assert.Equal("[30201]办公费", form.fpDetailVoucher.ActiveSheet.Cells[0, Col(form, "EXPECONOMIC", 2)].Text);
+                Screens.Click(form, "查询"); // shows the first row's lines
+                Select(form, 52501);
+                Assert.Equal(2, form.fpDetailVoucher.ActiveSheet.RowCount);
                 Select(form, 52502);
                 Assert.Equal(0, form.fpDetailVoucher.ActiveSheet.RowCount);
                 Assert.Equal("手动", form.fpMainVoucher.ActiveSheet.Cells[Row(form, 52502), Col(form, "BILLGENTYPE")].Text);

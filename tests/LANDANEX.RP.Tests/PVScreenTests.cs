@@ -129,6 +129,10 @@ namespace LANDANEX.RP.Tests
             Assert.Equal(2, form.fpDetailVoucher.ActiveSheet.RowCount);
             Assert.Equal("[30201]办公费", form.fpDetailVoucher.ActiveSheet.Cells[0, form.RPBaseUIC.RPDataGridStyleUIC.GetFieldVColNo(2, "EXPECONOMIC")].Text);
             Assert.Equal("手工录入", form.fpMainVoucher.ActiveSheet.Cells[Row(form, 90002), Col(form, "BILLGENTYPE")].Text);
+            Raise(form.fpMainVoucher, "RaiseSelectionChanged", Row(form, 90002));
+            Screens.Click(form, "查询"); // shows the first row's lines
+            Raise(form.fpMainVoucher, "RaiseSelectionChanged", Row(form, 90002));
+            Assert.Equal(0, form.fpDetailVoucher.ActiveSheet.RowCount);
 
             Tick(form, 90001);
             Tick(form, 90002);
@@ -145,6 +149,11 @@ namespace LANDANEX.RP.Tests
             PVManageForm query = (PVManageForm)Screens.Open(1002);
             Screens.Click(query, "查询");
             Assert.Contains("90003", Column(query, "TARGPAYID"));
+            Raise(query.fpMainVoucher, "RaiseSelectionChanged", Row(query, 90003));
+            Assert.Equal(1, query.fpDetailVoucher.ActiveSheet.RowCount);
+            Screens.Click(query, "查询"); // shows the first row's lines
+            Raise(query.fpMainVoucher, "RaiseSelectionChanged", Row(query, 90003));
+            Assert.Equal(1, query.fpDetailVoucher.ActiveSheet.RowCount);
             query.Close();
         }
 
@@ -328,7 +337,7 @@ namespace LANDANEX.RP.Tests
             Assert.Equal("已修改", Stored(90004)["DIGEST"]);
             Assert.Equal("第二中学", Stored(90004)["RECINAME"]);
 
-            Func<string[]> shown = () => Enumerable.Range(1, sheet.ColumnCount - 1).Where(c => sheet.Columns[c].Visible).Select(c => sheet.Cells[Row(form, 90004), c].Text).ToArray();
+            Func<string[]> shown = () => Enumerable.Range(0, sheet.ColumnCount).Where(c => sheet.Columns[c].Visible).Select(c => sheet.Cells[Row(form, 90004), c].Text).ToArray();
             string[] beforeModify = shown();
             Screens.Click(form, "修改");
             sheet.Cells[Row(form, 90004), Col(form, "DIGEST")].Text = "不要了";
@@ -336,6 +345,9 @@ namespace LANDANEX.RP.Tests
             Assert.Equal(beforeModify, shown());
             Assert.Equal("已修改", sheet.Cells[Row(form, 90004), Col(form, "DIGEST")].Text);
             Assert.Equal("已修改", Stored(90004)["DIGEST"]);
+            Screens.Click(form, "删除");
+            Assert.Contains(Screens.Messages, m => m.StartsWith("请选择要删除的"));
+            Assert.Equal(2401m, Stored(90004)["STATEID"]);
 
             Tick(form, 90005);
             Screens.Click(form, "删除", dialog => Answer(dialog, "确定要删除", "Cancel"));

@@ -257,6 +257,7 @@ namespace LANDANEX.RP.UI.BasicUIC
                 {
                     FPMainVoucher.ActiveSheet.ActiveRowIndex = 0;
                     QueryDetailVouchers(0);
+                    QueryForm.CurRow = 0;
                 }
             }
             catch (Exception err)

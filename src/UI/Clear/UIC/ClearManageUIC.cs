@@ -277,6 +277,7 @@ namespace LANDANEX.RP.UI.Clear.UIC
                         // The first main row is made active and its detail lines are loaded, so
                         // the detail grid always matches the active row after a query.
                         QueryDetailVouchers(0);
+                        BussnessForm.CurRow = 0;
                     }
                 }
             }
@@ -426,6 +427,7 @@ namespace LANDANEX.RP.UI.Clear.UIC
                 // reloaded as read-only.
                 this.FPMainVoucher.ActiveSheet.ActiveRowIndex = 0;
                 this.QueryDetailVouchers(0);
+                BussnessForm.CurRow = 0;
                 SetDetailVoucherControlRealonly(true);
             }
         }

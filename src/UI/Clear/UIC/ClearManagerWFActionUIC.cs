@@ -719,6 +719,7 @@ namespace LANDANEX.RP.UI.Clear.UIC
                     base.FPMainVoucher.ActiveSheet.ActiveRowIndex = activeRow;
                     base.FPMainVoucher.Focus();
                     this.ClearManageForm.ClearManagerUIC.QueryDetailVouchers(activeRow);
+                    this.ClearManageForm.CurRow = activeRow;
                 }
 
                 base.ShowInformationMsg(string.Format("{0}成功！", actionDesc.Name));

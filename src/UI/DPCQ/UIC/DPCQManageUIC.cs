@@ -273,6 +273,7 @@ namespace LANDANEX.RP.UI.DPCQ.UIC
                                 this.FPMainVoucher.Focus();
                                 this.FPMainVoucher.ActiveSheet.SetActiveCell(0, 0);
                                 QueryDetailVouchers(0);
+                                this.BussnessForm.CurRow = 0;
                             }
                         }
                         break;
@@ -446,6 +447,7 @@ namespace LANDANEX.RP.UI.DPCQ.UIC
             {
                 this.FPMainVoucher.ActiveSheet.ActiveRowIndex = 0;
                 QueryDetailVouchers(0);
+                this.BussnessForm.CurRow = 0;
 
                 SetDetailVoucherControlRealonly(true);
             }

@@ -977,6 +977,7 @@ where c.USERID='-1' and c.APPTYPE='EMPTY' and c.MENUID='-1' and lower(c.KEYCODE)
                     FPMainVoucher.ActiveSheet.ActiveRowIndex = activeRow;
                     FPMainVoucher.Focus();
                     DPCQManageForm.DPCQManageUIC.QueryDetailVouchers(activeRow);
+                    DPCQManageForm.CurRow = activeRow;
                 }
 
                 //提示成功

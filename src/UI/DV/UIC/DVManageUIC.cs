@@ -301,6 +301,7 @@ where d.direpayid = {1} and (u.unitfunc='0' or u.unitfunc is null)", DVManageSer
                     FPMainVoucher.Focus();
                     FPMainVoucher.ActiveSheet.SetActiveCell(0, 0);
                     QueryDetailVouchers(0);
+                    BussnessForm.CurRow = 0;
                 }
                 FPMainVoucher.ActiveSheet.CellChanged += new SheetViewEventHandler(MainVoucher_CellChanged);
             }
@@ -835,6 +836,7 @@ where d.direpayid = {1} and (u.unitfunc='0' or u.unitfunc is null)", DVManageSer
                 {
                     FPMainVoucher.ActiveSheet.ActiveRowIndex = 0;
                     QueryDetailVouchers(0);
+                    BussnessForm.CurRow = 0;
                     SetDetailVoucherControlRealonly(true);
                 }
                 DVDataGridStyleUIC.SetSingleSelect();

@@ -198,6 +198,7 @@ namespace LANDANEX.RP.UI.DV.UIC
                 if (this.FPMainVoucher.ActiveSheet.Cells[this.mainVoucherOriginalRowIndex, 0].Tag != null)
                 {
                     this.DVManageForm.DVManageUIC.QueryDetailVouchers(this.mainVoucherOriginalRowIndex);
+                    this.DVManageForm.CurRow = this.mainVoucherOriginalRowIndex;
                 }
 
                 this.DVManageForm.DVManageUIC.DVDataGridStyleUIC.SetSingleSelect();
@@ -526,6 +527,7 @@ namespace LANDANEX.RP.UI.DV.UIC
 
                 //主记选中后刷新明细
                 this.DVManageForm.DVManageUIC.QueryDetailVouchers(selectRowIndex);
+                this.DVManageForm.CurRow = selectRowIndex;
             }
 
             this.ShowInformationMsg(string.Format("{0}成功！", actionDesc.Name));

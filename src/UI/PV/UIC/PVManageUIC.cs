@@ -566,6 +566,7 @@ namespace LANDANEX.RP.UI.PV.UIC
                     // The details of the first row are loaded right away, because selecting it in
                     // code may not raise SelectionChanged.
                     this.QueryDetailVouchers(0);     //查询第一行主单对应的明细账单
+                    this.BussnessForm.CurRow = 0;
                 }
             }
             catch (System.Exception ex)
@@ -1954,6 +1955,7 @@ namespace LANDANEX.RP.UI.PV.UIC
                 {
                     this.FPMainVoucher.ActiveSheet.ActiveRowIndex = 0;
                     this.QueryDetailVouchers(0);
+                    this.BussnessForm.CurRow = 0;
                     this.SetDetailVoucherControlRealonly(true);
                 }
 
@@ -1989,6 +1991,7 @@ namespace LANDANEX.RP.UI.PV.UIC
                 // The pending action ID is cleared so the row no longer counts as unsaved.
                 this.FPMainVoucher.ActiveSheet.Cells[fpSelectedRowIndex, this.TargPayIDColIndex.Value].Tag = "";
                 this.FPMainVoucher.ActiveSheet.Cells[fpSelectedRowIndex, (int)LANDANEX.PT.FpSpeadControl.FixColumn.colCheckRecord].Locked = false;
+                this.FPMainVoucher.ActiveSheet.Cells[fpSelectedRowIndex, (int)LANDANEX.PT.FpSpeadControl.FixColumn.colCheckRecord].Text = "";
 
                 this.FPMainVoucher.ActiveSheet.RowHeader.Cells[fpSelectedRowIndex, (int)LANDANEX.PT.FpSpeadControl.FixColumn.colCurrentRecord].Text
                     = this.FPMainVoucher.ActiveSheet.RowHeader.Cells[fpSelectedRowIndex, (int)LANDANEX.PT.FpSpeadControl.FixColumn.colCurrentRecord].Tag.ToString();

@@ -195,6 +195,7 @@ namespace LANDANEX.RP.UI.PV.UIC
                 if (FPMainVoucher.ActiveSheet.Cells[mainVoucherOriginalRowIndex, 0].Tag != null)
                 {
                     PVManageForm.PVManageUIC.QueryDetailVouchers(mainVoucherOriginalRowIndex);
+                    PVManageForm.CurRow = mainVoucherOriginalRowIndex;
                 }
 
                 PVManageForm.PVManageUIC.RPDataGridStyleUIC.SetSingleSelect();
@@ -510,6 +511,7 @@ namespace LANDANEX.RP.UI.PV.UIC
                 FPMainVoucher.ActiveSheet.ActiveRowIndex = rowIndex;
                 FPMainVoucher.Focus();
                 PVManageForm.PVManageUIC.QueryDetailVouchers(rowIndex);
+                PVManageForm.CurRow = rowIndex;
             }
 
             //数据删除成功！
