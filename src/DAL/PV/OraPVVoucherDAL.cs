@@ -993,13 +993,6 @@ namespace LANDANEX.RP.DAL.PV
                 prm.Value = pvVoucherModel.N10;
                 param.Add(prm);
 
-                prm = new OracleParameter("@WTARGPAYID", OracleDbType.Decimal);
-                prm.Size = 22;
-                prm.Precision = 22;
-                prm.Scale = 0;
-                prm.Value = pvVoucherModel.TARGPAYID;
-                param.Add(prm);
-
                 prm = new OracleParameter("@TARGPAYID", OracleDbType.Decimal);
                 prm.Size = 22;
                 prm.Precision = 22;
