@@ -584,9 +584,10 @@ namespace LANDANEX.RP.UI.BasicUIC
                 }
                 else
                 {
-                    // With no single item selected, the text is cleared but the Tag keeps its
-                    // previous status, so the next query still filters by it.
+                    // With no single item selected, the text and Tag are cleared, so the next
+                    // query takes the all-status path.
                     mQueryForm.txtStatus.Text = "";
+                    mQueryForm.txtStatus.Tag = null;
                     mQueryForm.optDoneVoucher.Checked = false;
                     mQueryForm.optUndoVoucher.Checked = false;
                 }
@@ -634,7 +635,7 @@ namespace LANDANEX.RP.UI.BasicUIC
             {
                 QueryForm.Cursor = Cursors.WaitCursor;
                 // Unknown tool keys fall through and do nothing. Errors, including a failed Excel
-                // export, are silently swallowed.
+                // export, are shown to the user.
                 switch (e.Tool.Key)
                 {
                     case "SaveExcel":
@@ -648,9 +649,9 @@ namespace LANDANEX.RP.UI.BasicUIC
                         break;
                 }
             }
-            catch
+            catch (Exception err)
             {
-                //缺省什么都不用做。
+                ShowErrorMsg("操作时出现错误！", err);
             }
             finally
             {
