@@ -655,7 +655,8 @@ namespace LANDANEX.RP.UI.Clear.UIC
                 //从界面中删除主表数据
                 for (int i = base.FPMainVoucher.ActiveSheet.RowCount - 1; i >= 0; i--)
                 {
-                    if (Convert.ToBoolean(base.FPMainVoucher.ActiveSheet.Cells[i, 0].Value))
+                    if (Convert.ToBoolean(base.FPMainVoucher.ActiveSheet.Cells[i, 0].Value)
+                        && result.Contains(Convert.ToInt32(base.FPMainVoucher.ActiveSheet.Cells[i, colBillID].Text)))
                     {
                         base.FPMainVoucher.ActiveSheet.RemoveRows(i, 1);
                     }
@@ -674,7 +675,10 @@ namespace LANDANEX.RP.UI.Clear.UIC
                     base.FPMainVoucher.Focus();
                     this.ClearManageForm.ClearManagerUIC.QueryDetailVouchers(activeRow);
                 }
-                boInvokeResult.Success = true;
+                if (result.Count == delBillIDList.Count)
+                {
+                    boInvokeResult.Success = true;
+                }
                 return result;
             }
             catch (Exception err)
