@@ -119,7 +119,7 @@ namespace LANDANEX.RP.UI.Clear.UIC
                     int colNOVColIndex = this.GridStyleUIC.GetFieldVColNo(1, "DIREPAYNO");
                     for (int i = 0; i < this.ClearSelectSourceVoucherForm.grdDPCQList.ActiveSheet.RowCount; i++)
                     {
-                        if (Convert.ToBoolean(this.FPMainVoucher.ActiveSheet.Cells[i, 0].Value))
+                        if (selectedNO != null && Convert.ToBoolean(this.FPMainVoucher.ActiveSheet.Cells[i, 0].Value))
                         {
                             selectedNO.Add(this.FPMainVoucher.ActiveSheet.Cells[i, colNOVColIndex].Text);
                         }
