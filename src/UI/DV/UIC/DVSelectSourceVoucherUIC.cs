@@ -101,7 +101,21 @@ namespace LANDANEX.RP.UI.DV.UIC
         {
             try
             {
+                bool dataRightChanged = !object.Equals(DataRight, dataRight);
                 DataRight = dataRight;
+
+                if (dataRightChanged)
+                {
+                    DVSourceSumUICCache.Clear();
+                    foreach (Control ctrl in this.DVSelectSourceVoucherForm.pnlSumSourceType.Controls)
+                    {
+                        RadioButton checkedButton = ctrl as RadioButton;
+                        if (checkedButton != null && checkedButton.Checked)
+                        {
+                            SumSourceTypeChanged(checkedButton, EventArgs.Empty);
+                        }
+                    }
+                }
 
                 List<int> preWFDescIdList = new List<int>();
 
@@ -177,7 +191,9 @@ namespace LANDANEX.RP.UI.DV.UIC
                         DVSelectSourceVoucherForm.utmToolBar.Toolbars[0].Tools["LoadTemplate"].SharedProps.Enabled = false;
                     }
 
-                    if (!DVSourceSumUICCache.ContainsKey(ucbasedName))
+                    string cacheKey = ucbasedName + "|" + voucherDefineId;
+
+                    if (!DVSourceSumUICCache.ContainsKey(cacheKey))
                     {
                         Assembly asm = Assembly.GetAssembly(Type.GetType(ucbasedName));
                         object obj = asm.CreateInstance(
@@ -189,13 +205,13 @@ namespace LANDANEX.RP.UI.DV.UIC
                             null,
                             new object[] { });
 
-                        DVSourceSumUICCache.Add(ucbasedName, (DVSourceSumBaseUIC)obj);
+                        DVSourceSumUICCache.Add(cacheKey, (DVSourceSumBaseUIC)obj);
 
                         DVSourceSumBaseUIC = (DVSourceSumBaseUIC)obj;
                     }
                     else
                     {
-                        DVSourceSumBaseUIC = DVSourceSumUICCache[ucbasedName];
+                        DVSourceSumBaseUIC = DVSourceSumUICCache[cacheKey];
                     }
                     DVSourceSumBaseUIC.InitializeUI();
                 }
@@ -619,8 +635,9 @@ namespace LANDANEX.RP.UI.DV.UIC
                     this.DVSelectSourceVoucherForm.txtYTLY_Custom.Text = "";
                     break;
                 case YTLY.Custom:
+                    string customYT = this.DVManageUIC.DVVoucherSetting.CustomYT;
                     this.DVSelectSourceVoucherForm.optYTLY_Custom.Checked = true;
-                    this.DVSelectSourceVoucherForm.txtYTLY_Custom.Text = this.DVManageUIC.DVVoucherSetting.CustomYT;
+                    this.DVSelectSourceVoucherForm.txtYTLY_Custom.Text = customYT;
                     break;
                 case YTLY.GS:
                     ElementItem item = this.DCService.GetSingleElementItem("ACCTABST", this.DVManageUIC.DVVoucherSetting.YTGSID);
