@@ -364,6 +364,12 @@ namespace LANDANEX.RP.UI.PV.Forms
             int  itemId;
             // The code is read from the edited row at currentRow, not the active row, because the
             // user may have moved the selection since pressing Modify.
+            if (Convert.ToString(grdAccount.ActiveSheet.Cells[currentRow, 0].Value).Length == 0)
+            {
+                MessageBoxEx.Show(this, "账户编码不能为空！", "提示",
+                    MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
             itemCode = grdAccount.ActiveSheet.Cells[currentRow, 0].Value.ToString();           
             // ITEMID is read from column 6 of the same row and is the key the update is written
             // against.
