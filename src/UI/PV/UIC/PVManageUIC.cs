@@ -905,7 +905,10 @@ namespace LANDANEX.RP.UI.PV.UIC
                         break;
                 }
             }
-            catch { }
+            catch (Exception ex)
+            {
+                this.ShowErrorMsg(ex.Message);
+            }
             finally
             {
                 //恢复正常鼠标光标
@@ -2199,7 +2202,7 @@ namespace LANDANEX.RP.UI.PV.UIC
             catch (Exception ex)
             {
                 // The error is rethrown as a new exception whose message carries the original
-                // text. utmMain_ToolClick swallows it.
+                // text. utmMain_ToolClick shows it to the user.
                 throw new Exception("另存为Excel文件出错！" + ex.Message.ToString());
             }
         }
