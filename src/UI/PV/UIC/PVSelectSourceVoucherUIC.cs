@@ -194,18 +194,19 @@ namespace LANDANEX.RP.UI.PV.UIC
                     }
 
                     //创建一个汇总控制器，并且定望向这个汇总控制器
-                    if (!PVSourceSumUICCache.ContainsKey(sourceSumUIC))
+                    string cacheKey = string.Format("{0}|{1}|{2}|{3}", sourceSumUIC, radioButton.Name, voucherDefineID, billGenType);
+                    if (!PVSourceSumUICCache.ContainsKey(cacheKey))
                     {
                         object createObj = Assembly.GetAssembly(Type.GetType(sourceSumUIC)).CreateInstance(sourceSumUIC, true,
     BindingFlags.Instance | BindingFlags.Public, null, new object[]
                                                 { this.PVSelectSourceVoucherForm, this.PVManageUIC, this.ElementDataRight, preWfList, voucherDefineID, billGenType }, null, null);
 
-                        this.PVSourceSumUICCache.Add(sourceSumUIC, (PVSourceSumBaseUIC)createObj);
+                        this.PVSourceSumUICCache.Add(cacheKey, (PVSourceSumBaseUIC)createObj);
                         this.PVSourceSumBaseUIC = (PVSourceSumBaseUIC)createObj;
                     }
                     else
                     {
-                        this.PVSourceSumBaseUIC = this.PVSourceSumUICCache[sourceSumUIC];
+                        this.PVSourceSumBaseUIC = this.PVSourceSumUICCache[cacheKey];
                     }
                     #endregion
 
