@@ -1272,8 +1272,9 @@ where d.direpayid = {1} and (u.unitfunc='0' or u.unitfunc is null)", DVManageSer
 
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                ShowErrorMsg(ex.Message);
             }
             finally
             {
