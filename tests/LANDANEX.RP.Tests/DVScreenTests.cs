@@ -88,7 +88,10 @@ namespace LANDANEX.RP.Tests
             {
                 return false;
             }
-            list.Items.Cast<ListViewItem>().Single(i => i.Text == id).Selected = true;
+            foreach (ListViewItem item in list.Items)
+            {
+                item.Selected = item.Text == id;
+            }
             foreach (RadioButton option in Screens.All(dialog).OfType<RadioButton>())
             {
                 option.Checked = (option.Text == "已办") == done;
@@ -287,6 +290,10 @@ namespace LANDANEX.RP.Tests
                 Pick(form.txtStatus, "364");
                 Screens.Click(form, "查询");
                 Assert.Equal(new[] { "52501" }, Column(form, "DIREPAYID"));
+                // confirmed with no status selected: all statuses again
+                Pick(form.txtStatus, null);
+                Screens.Click(form, "查询");
+                Assert.Equal(new[] { "52501", "52510", "52511" }, Column(form, "DIREPAYID"));
 
                 Pick(form.txtStatus, "0");
                 form.enddateText.DateTime = new DateTime(2025, 12, 3);
@@ -722,6 +729,10 @@ namespace LANDANEX.RP.Tests
                 ISheet sheet = new HSSFWorkbook(File.OpenRead(file)).GetSheetAt(0);
                 Assert.Equal(form.fpMainVoucher.ActiveSheet.RowCount, sheet.LastRowNum + 1);
                 Assert.Contains(Vouchers.No(0), Enumerable.Range(0, sheet.LastRowNum + 1).Select(r => sheet.GetRow(r).GetCell(Col(form, "DIREPAYNO")).StringCellValue));
+                // a file that cannot be written is reported, not passed over
+                Screens.Messages.Clear();
+                Screens.Click(form, "另存", dialog => Screens.ChooseFiles(dialog, "/proc/list.xls"));
+                Assert.StartsWith("另存为Excel文件出错！", Screens.Messages.Single());
                 form.Close();
             }
         }

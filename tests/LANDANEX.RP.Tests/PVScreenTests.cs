@@ -297,6 +297,8 @@ namespace LANDANEX.RP.Tests
                         SheetView grid = accounts.grdAccount.ActiveSheet;
                         grid.ActiveRowIndex = Enumerable.Range(0, grid.RowCount).Single(r => Convert.ToString(grid.Cells[r, 6].Value) == "702");
                         Tool(accounts, "修改");
+                        grid.Cells[accounts.currentRow, 0].Value = null;
+                        Tool(accounts, "保存");
                         grid.Cells[accounts.currentRow, 0].Value = "001";
                         Tool(accounts, "保存");
                         grid.Cells[accounts.currentRow, 0].Value = "009";
@@ -319,6 +321,7 @@ namespace LANDANEX.RP.Tests
             Assert.Equal("中国人民银行国库处", stored["PAYBANKNAME"]);
             Assert.Equal(12, stored["TARGPAYNO"].ToString().Length);
             Assert.Contains("保存模板成功！", Screens.Messages);
+            Assert.Contains("账户编码不能为空！", Screens.Messages);
             Assert.Contains("存在相同的账户编码，不能保存！", Screens.Messages);
             Assert.Equal(new[] { "001", "009" }, Ids("SELECT ITEMCODE FROM T_DICBASEACCOUNT WHERE ITEMID IN (701, 702)").ToArray());
             form.Close();
