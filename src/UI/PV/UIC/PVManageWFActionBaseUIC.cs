@@ -445,7 +445,7 @@ namespace LANDANEX.RP.UI.PV.UIC
                 // bill gets the print flag element item with code "2". The bill number is taken
                 // from column N01.
                 ElementItem elementInfo = DCService.GetSingleElementItem("PRINTFLAG", "2");
-                int billiD = PVManageForm.PVManageUIC.RPDataGridStyleUIC.GetFieldVColNo(1, "N01");
+                int billSeqColIndex = PVManageForm.PVManageUIC.RPDataGridStyleUIC.GetFieldVColNo(1, "N01");
                 int iValue = -1;
 
                 for (int i = 0; i < FPMainVoucher.ActiveSheet.RowCount; i++)
@@ -459,7 +459,7 @@ namespace LANDANEX.RP.UI.PV.UIC
                         // 添加控制
                         if (FPMainVoucher.ActiveSheet.Cells[i, pvManageForm.PVManageUIC.BillGenTypeColIndex.Value].Tag.ToString() == "6")
                         {
-                            iValue = Convert.ToInt32(FPMainVoucher.ActiveSheet.Cells[i, billiD].Text);
+                            iValue = Convert.ToInt32(FPMainVoucher.ActiveSheet.Cells[i, billSeqColIndex].Text);
                             SQL = string.Format("update {0}t_sfbill t set t.SEQISHAVEPRINT={1} where t.billseq={2}", PVManageForm.PVManageUIC.PVManageService.Schema, elementInfo.ElementItemID, iValue);
                             PVManageForm.PVManageUIC.PVManageService.ExecuteSQL(SQL);   // 修改拨款单打印状态
                         }
