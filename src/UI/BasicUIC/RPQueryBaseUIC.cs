@@ -764,7 +764,7 @@ namespace LANDANEX.RP.UI.BasicUIC
             {
                 // Wrapping the error keeps only its message; the inner exception and stack trace
                 // are lost.
-                throw new Exception("另存为Excel文件出错！" + err.Message.ToString());
+                throw new Exception("另存为Excel文件出错！" + err.Message);
             }
         }
 

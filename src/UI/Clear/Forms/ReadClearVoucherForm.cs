@@ -359,11 +359,11 @@ namespace LANDANEX.RP.UI.Clear.Forms
                 if (selectFtpForm.listView1.SelectedItems.Count == 1)
                 {
                     ListViewItem item = selectFtpForm.listView1.SelectedItems[0];
-                    ultFTP.Text = "[" + item.SubItems[0].Text.ToString() + "]" + item.SubItems[1].Text.ToString();
-                    ultFTP.Tag = item.SubItems[0].Text.ToString();
+                    ultFTP.Text = "[" + item.SubItems[0].Text + "]" + item.SubItems[1].Text;
+                    ultFTP.Tag = item.SubItems[0].Text;
                     FTPSettingsDAO dao = new FTPSettingsDAO();
                     FTPSettingsDTO dto = new FTPSettingsDTO();
-                    dto = dao.QueryOne(item.SubItems[0].Text.ToString());
+                    dto = dao.QueryOne(item.SubItems[0].Text);
                     txtHost.Text = dto.HOST;
                     txtPath.Text = dto.PATH;
                     txtPort.Text = dto.PORT;

@@ -1239,7 +1239,7 @@ where d.direpayid = {1} and (u.unitfunc='0' or u.unitfunc is null)", DVManageSer
             }
             catch (Exception e)
             {
-                throw new Exception("另存为Excel文件出错！" + e.Message.ToString());
+                throw new Exception("另存为Excel文件出错！" + e.Message);
             }
         }
         #endregion

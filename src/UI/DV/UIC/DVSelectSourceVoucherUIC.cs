@@ -518,7 +518,7 @@ namespace LANDANEX.RP.UI.DV.UIC
                     byte[] templateContent = GetTemplateContentBytes();
 
                     RPTemplateDTO rtDTO = new RPTemplateDTO();
-                    rtDTO.TEMPLATENAME = template.txtName.Text.ToString();
+                    rtDTO.TEMPLATENAME = template.txtName.Text;
                     rtDTO.TEMPLATETYPE = 1;
                     rtDTO.ISPUBLIC = template.comIspublic.Text;
                     rtDTO.CREATEUSER = LANDANEX.Framework.ApplicationContext.BusinessParameters.UserID;

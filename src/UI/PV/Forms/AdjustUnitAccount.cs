@@ -445,7 +445,7 @@ namespace LANDANEX.RP.UI.PV.Forms
             }
             catch (Exception err)
             {
-                throw new Exception("关闭窗体出错！" + err.Message.ToString());
+                throw new Exception("关闭窗体出错！" + err.Message);
             }
         }
 

@@ -240,7 +240,7 @@ namespace LANDANEX.RP.UI.PV.Forms
 
                 // The library message is appended to a fixed prefix, and the exception is rethrown
                 // to the caller, which is the tool click handler.
-                throw new Exception("另存为Excel文件出错！" + ex.Message.ToString());
+                throw new Exception("另存为Excel文件出错！" + ex.Message);
             }
         }
 

@@ -2203,7 +2203,7 @@ namespace LANDANEX.RP.UI.PV.UIC
             {
                 // The error is rethrown as a new exception whose message carries the original
                 // text. utmMain_ToolClick shows it to the user.
-                throw new Exception("另存为Excel文件出错！" + ex.Message.ToString());
+                throw new Exception("另存为Excel文件出错！" + ex.Message);
             }
         }
         #endregion

@@ -548,7 +548,7 @@ namespace LANDANEX.RP.UI.PV.UIC
                 byte[] TEMPLATECONTENT = GetTemplateContentBytes();
 
                 RPTemplateDTO templateDTO = new RPTemplateDTO();
-                templateDTO.TEMPLATENAME = newTemplate.txtName.Text.ToString();
+                templateDTO.TEMPLATENAME = newTemplate.txtName.Text;
                 templateDTO.TEMPLATETYPE = 0;
                 templateDTO.ISPUBLIC = newTemplate.comIspublic.Text;
                 templateDTO.CREATEUSER = ApplicationContext.BusinessParameters.UserID;
