@@ -156,7 +156,7 @@ namespace LANDANEX.RP.UI.DV.UIC
             {
                 RadioButton rdobtn = (RadioButton)sender;
 
-                if (rdobtn.Checked && rdobtn.Checked)
+                if (rdobtn.Checked)
                 {
                     if (DVSourceSumBaseUIC != null)
                     {
