@@ -192,6 +192,34 @@ namespace LANDANEX.RP.UI.BasicUIC
         }
         #endregion
 
+        #region 取消修改
+        /// <summary>
+        /// 把查得的主单据（data 的第一行）放回主单据第 row 行并锁定：每列放到同编码的列；元素列查询为
+        /// “编码_1”（显示值）和“编码_2”（编号，放在 Tag 中）两列。data 没有行时 Rows[0] 抛出异常。
+        /// </summary>
+        internal void ShowStoredMainVoucher(DataTable data, int row)
+        {
+            for (int col = 0; col < data.Columns.Count; col++)
+            {
+                string code = data.Columns[col].ColumnName;
+                bool isId = code.EndsWith("_2");
+                int sheetCol = RPDataGridStyleUIC.GetFieldVColNo((int)ColumnType.Main, code.EndsWith("_1") || isId ? code.Substring(0, code.Length - 2) : code);
+                if (sheetCol == -1) continue;
+                if (isId)
+                {
+                    FPMainVoucher.ActiveSheet.Cells[row, sheetCol].Tag = data.Rows[0][col];
+                    continue;
+                }
+                string text = data.Rows[0][col].ToString();
+                if (!text.Equals("[]"))
+                {
+                    FPMainVoucher.ActiveSheet.Cells[row, sheetCol].Text = text;
+                }
+                FPMainVoucher.ActiveSheet.Cells[row, sheetCol].Locked = true;
+            }
+        }
+        #endregion
+
         #region 打印
         /// <summary>
         /// 预览勾选的单据；ecdemic 时可选“本地单位标准格式、外地单位电汇格式”。

@@ -864,27 +864,7 @@ where d.direpayid = {1} and (u.unitfunc='0' or u.unitfunc is null)", DVManageSer
                 TableAliaseName,
                 string.Format("Where {0}.DIREPAYID={1}", TableAliaseName, strVoucherBillID));
             System.Data.DataTable mainVoucherData = DVManageService.FindDataBySQL(strSQL);
-            string cellValue = "";
-            for (int j = 0; j < mainVoucherData.Columns.Count; j++)
-            {
-                //按列名对应（元素列查询为“列名_1”显示值和“列名_2”编号两列，编号放在Tag中）
-                string code = mainVoucherData.Columns[j].ColumnName;
-                bool isId = code.EndsWith("_2");
-                int col = DVDataGridStyleUIC.GetFieldVColNo(VmType.Main, code.EndsWith("_1") || isId ? code.Substring(0, code.Length - 2) : code);
-                if (col == -1)
-                    continue;
-                if (isId)
-                {
-                    FPMainVoucher.ActiveSheet.Cells[curRow, col].Tag = mainVoucherData.Rows[0][j];
-                    continue;
-                }
-                cellValue = mainVoucherData.Rows[0][j].ToString();
-                if (!cellValue.Equals("[]"))
-                {
-                    FPMainVoucher.ActiveSheet.Cells[curRow, col].Text = cellValue;
-                }
-                FPMainVoucher.ActiveSheet.Cells[curRow, col].Locked = true;
-            }
+            ShowStoredMainVoucher(mainVoucherData, curRow);
             SetBillGenTypeName(curRow);
 
             FPMainVoucher.ActiveSheet.RowHeader.Cells[curRow, 0].Text =

@@ -2011,29 +2011,7 @@ namespace LANDANEX.RP.UI.PV.UIC
 
                 DataTable voucherInfo = this.PVManageService.FindDataBySQL(sql);
 
-                string tempStr = "";
-
-                // Each query column goes to the sheet column of its code; a coded column comes back as
-                // CODE_1 (the text shown) and CODE_2 (the id, the cell's Tag). If it returns no rows, Rows[0] throws.
-                for (int col = 0; col < voucherInfo.Columns.Count; col++)
-                {
-                    string code = voucherInfo.Columns[col].ColumnName;
-                    bool isId = code.EndsWith("_2");
-                    int sheetCol = this.RPDataGridStyleUIC.GetFieldVColNo((int)(LANDANEX.PT.FpSpeadControl.ColumnType.Main), code.EndsWith("_1") || isId ? code.Substring(0, code.Length - 2) : code);
-                    if (sheetCol == -1) continue;
-                    if (isId)
-                    {
-                        this.FPMainVoucher.ActiveSheet.Cells[fpSelectedRowIndex, sheetCol].Tag = voucherInfo.Rows[0][col];
-                        continue;
-                    }
-                    tempStr = voucherInfo.Rows[0][col].ToString();
-                    if (!tempStr.Equals("[]"))
-                    {
-                        this.FPMainVoucher.ActiveSheet.Cells[fpSelectedRowIndex, sheetCol].Text = tempStr;
-                    }
-
-                    this.FPMainVoucher.ActiveSheet.Cells[fpSelectedRowIndex, sheetCol].Locked = true;
-                }
+                this.ShowStoredMainVoucher(voucherInfo, fpSelectedRowIndex);
                 // The payer and generation-type texts as the query shows them.
                 this.UpdatePayNameColumns(fpSelectedRowIndex, this.PayNameColIndex.Value);
                 this.SetBillGenTypeName(fpSelectedRowIndex);
