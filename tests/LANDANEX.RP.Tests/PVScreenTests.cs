@@ -4,10 +4,13 @@ using System.Data;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 using DDTek.Oracle;
 using FarPoint.Win.Spread;
 using LANDANEX.DC;
+using LANDANEX.RP.DAL;
+using LANDANEX.RP.UI.BasicUIC;
 using LANDANEX.RP.UI.PV.Forms;
 using Raltetec.Tools.DAC;
 using Xunit;
@@ -246,6 +249,11 @@ namespace LANDANEX.RP.Tests
         [Fact]
         public void ManualVoucherWithAnEntryTemplateAndAUnitAccountCodeAdjustment()
         {
+            // another user's public template whose content holds a type that a template never holds
+            System.IO.MemoryStream foreign = new System.IO.MemoryStream();
+            new BinaryFormatter().Serialize(foreign, new List<RPSelectSourceCellData> { new RPSelectSourceCellData { Fieldname = "RECINAME", FieldText = "外来", FieldTag = new Version(1, 0) } });
+            new RPOraBaseDAL().InsertTemplate(new RPTemplateDTO { TEMPLATENAME = "外来模板", TEMPLATETYPE = 0, ISPUBLIC = "是", CREATEUSER = 2, TEMPLATECONTENT = foreign.ToArray() });
+            string loading = "手工拨款模板";
             PVManageForm form = (PVManageForm)Screens.Open(1001);
             IDCService dc = DCServiceFactory.GetDCService();
             Func<Form, bool> answer = dialog =>
@@ -269,6 +277,8 @@ namespace LANDANEX.RP.Tests
                         SetGroupValue(picker, form, "AMT", "", null);
                         SetGroupValue(picker, form, "RECIACCOUNT", "", null);
                         Tool(picker, "导入模板");
+                        loading = "外来模板";
+                        Tool(picker, "导入模板");
                         Tool(picker, "调整单位账户");
                         Tool(picker, "确认");
                     }));
@@ -285,7 +295,7 @@ namespace LANDANEX.RP.Tests
                 if (templates != null)
                 {
                     SheetView list = templates.grdTemplate.ActiveSheet;
-                    list.ActiveRowIndex = Enumerable.Range(0, list.RowCount).Single(r => list.Cells[r, 0].Text == "手工拨款模板");
+                    list.ActiveRowIndex = Enumerable.Range(0, list.RowCount).Single(r => list.Cells[r, 0].Text == loading);
                     Tool(templates, "导入");
                     return true;
                 }
@@ -317,6 +327,8 @@ namespace LANDANEX.RP.Tests
             Assert.Equal(2401m, stored["STATEID"]);
             Assert.Equal(888m, stored["AMT"]);
             Assert.Equal("6200000000002", stored["RECIACCOUNT"]);
+            Assert.Equal("人民医院", stored["RECINAME"]);
+            Assert.Contains(Screens.Messages, m => m.Contains("模板内容中含有不能载入的类型"));
             Assert.Equal("001", stored["PAYNAME"]);
             Assert.Equal("中国人民银行国库处", stored["PAYBANKNAME"]);
             Assert.Equal(12, stored["TARGPAYNO"].ToString().Length);

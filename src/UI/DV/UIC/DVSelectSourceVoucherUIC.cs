@@ -603,6 +603,7 @@ namespace LANDANEX.RP.UI.DV.UIC
                 RPTemplateDTO rtDTO = dvManageService.GetTemplateInfo(templateID);
 
                 System.Runtime.Serialization.Formatters.Binary.BinaryFormatter bf = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                bf.Binder = new RPSelectSourceCellDataBinder();
                 System.IO.MemoryStream ms = new System.IO.MemoryStream(rtDTO.TEMPLATECONTENT);
                 List<RPSelectSourceCellData> listDatas = (List<RPSelectSourceCellData>)bf.Deserialize(ms);
                 ms.Close();

@@ -634,6 +634,7 @@ namespace LANDANEX.RP.UI.PV.UIC
 
                 MemoryStream ms = new MemoryStream(templateDTO.TEMPLATECONTENT);
                 BinaryFormatter bFormatter = new BinaryFormatter();
+                bFormatter.Binder = new RPSelectSourceCellDataBinder();
                 List<RPSelectSourceCellData> cellDataList = (List<RPSelectSourceCellData>)bFormatter.Deserialize(ms);
                 ms.Close();
 
