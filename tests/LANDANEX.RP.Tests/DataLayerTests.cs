@@ -68,13 +68,14 @@ namespace LANDANEX.RP.Tests
         {
             OraDVVoucherDAL dal = (OraDVVoucherDAL)RPDAOFactory.GetDVVoucherDAL();
             DVVoucherModel voucher = new DVVoucherModel { DIREPAYNO = "DV01", AMT = 3m, RECINAME = "收款人", BILLGENTYPE = "2" };
-            voucher.DvDetailVoucherModelList.Add(new DVDetailVoucherModel { AMT = 1m, APPLID = 5, BILLID = 50 });
+            voucher.DvDetailVoucherModelList.Add(new DVDetailVoucherModel { AMT = 1m, APPLID = 5, BILLID = 50, FUNDSOURCECLASS = 3 });
             voucher.DvDetailVoucherModelList.Add(new DVDetailVoucherModel { AMT = 2m, APPLID = 6, BILLID = 60 });
             Assert.Equal(1, dal.Insert(voucher));
 
             DVVoucherModel read = dal.SelectDV(voucher.DIREPAYID, true);
             Assert.Equal("收款人", read.RECINAME);
             Assert.Equal(new[] { 5, 6 }, read.DvDetailVoucherModelList.Select(d => d.APPLID).OrderBy(a => a));
+            Assert.Equal(new[] { 0, 3 }, read.DvDetailVoucherModelList.Select(d => d.FUNDSOURCECLASS).OrderBy(c => c));
         }
 
         [Fact]

@@ -1284,12 +1284,10 @@ namespace LANDANEX.RP.DAL.DV
 				param.Value = dvDetailVoucherModel.FUNDSOURCE;
 				paramVoucher.Add(param);
 
-				// This is the seventh value, so it fills the FUNDSOURCECLASS column, whatever its
-				// label says.
-				param = new OracleParameter("@FUNDSOURCETYPE", OracleDbType.Number, 22);
+				param = new OracleParameter("@FUNDSOURCECLASS", OracleDbType.Number, 22);
 				param.Precision = 9;
 				param.Scale = 0;
-				param.Value = dvDetailVoucherModel.FUNDSOURCETYPE;
+				param.Value = dvDetailVoucherModel.FUNDSOURCECLASS;
 				paramVoucher.Add(param);
 
 				param = new OracleParameter("@BDGTYPE", OracleDbType.Number, 22);
