@@ -27,7 +27,7 @@ namespace LANDANEX.RP.Tests
             DACParameters parameters = new DACParameters();
             foreach (object value in values)
             {
-                parameters.Add(new OracleParameter("@P", OracleDbType.Number) { Value = value });
+                parameters.Add(new OracleParameter("@P", value is string ? OracleDbType.NVarChar : OracleDbType.Number) { Value = value });
             }
             return DBAccess.ExecuteDataTable(CommandType.Text, sql, parameters, "T");
         }
@@ -299,6 +299,8 @@ namespace LANDANEX.RP.Tests
             string folder = Screens.TempFolder("rp-dpcq-export");
             DPCQManageForm form = OpenAndQuery();
             Tick(form, 9400);
+            // a payer bank name with a quote, an angle bracket and an ampersand
+            Query("UPDATE T_DICBASELIQUBANK SET LIQUBANKNAME = ? WHERE ITEMID = 501", "中国人民银行\"国库处\"<&>");
             Screens.Click(form, "导出", dialog =>
             {
                 FieldInfo owner = dialog.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic);
@@ -311,9 +313,11 @@ namespace LANDANEX.RP.Tests
                 dialog.DialogResult = DialogResult.OK;
                 return true;
             });
+            Query("UPDATE T_DICBASELIQUBANK SET LIQUBANKNAME = ? WHERE ITEMID = 501", "中国人民银行国库处");
             Assert.Equal(2422, State(9400));
             XmlDocument file = new XmlDocument();
             file.Load(Path.Combine(folder, "D202601200004.xml"));
+            Assert.Equal("中国人民银行\"国库处\"<&>", file.DocumentElement.GetAttribute("PAYBANKNAME"));
             XmlElement line = (XmlElement)file.DocumentElement.SelectSingleNode("DATA");
             Assert.Equal(new[] { "2601200010", "4000.00", "人民医院" }, new[] { "PAYNO", "FUNDS", "UNITNAME" }.Select(line.GetAttribute));
             form.Close();

@@ -5,6 +5,7 @@ using System.Text;
 using System.Windows.Forms;
 using System.Data;
 using System.IO;
+using System.Security;
 using FarPoint.Win.Spread;
 using LANDANEX.Framework.UI.BussinessBaseForm;
 using LANDANEX.PT.WFButtonCtrl;
@@ -519,19 +520,18 @@ where c.USERID='-1' and c.APPTYPE='EMPTY' and c.MENUID='-1' and lower(c.KEYCODE)
                 StringBuilder builder = new StringBuilder();
                 // The declaration says GB2312; Export writes the file in that encoding.
                 builder.AppendLine("<?xml version=\"1.0\" encoding=\"GB2312\"?>");
-                // Header attributes come from the first row only and are not escaped. A quote, '<'
-                // or '&' in a bank or unit name would produce malformed XML.
+                // Header attributes come from the first row only; the bank and account names are
+                // escaped, so a quote, '<' or '&' in them stays inside its attribute.
                 builder.AppendLine(string.Format("<DIREQUANTUM DATE=\"{0}\" FUNDCLASSCODE=\"{1}\" PAYPERSON=\"{2}\" PAYBANKNAME=\"{3}\" PAYACCOUNTCODE=\"{4}\" RECIPERSON=\"{5}\" RECIBANKNAME=\"{6}\" RECIACCOUNTCODE=\"{7}\" MEMO=\"{8}\" DIREID=\"{9}\" >",
-                    date1, fundClassCode, payPerson, payBankName, payAccountCode, recPerson, recBankName, recAccountCode, memo, direId));
+                    date1, fundClassCode, SecurityElement.Escape(payPerson), SecurityElement.Escape(payBankName), payAccountCode, SecurityElement.Escape(recPerson), SecurityElement.Escape(recBankName), recAccountCode, memo, direId));
 
 
                 // Each result row becomes one DATA element. SNO is always written as "0".
                 foreach (DataRow dr in dt.Rows)
                 {
                     string dataItemName = dr["ITEMNAME"].ToString();
-                    // Only ITEMNAME has its quote and angle-bracket characters replaced with
-                    // full-width quotes, so it cannot end an attribute or open a tag. '&' is not
-                    // replaced, and the other fields are inserted as they stand.
+                    // ITEMNAME has its quote and angle-bracket characters replaced with full-width
+                    // quotes; it and the other names are escaped, and the codes inserted as they stand.
                     if (dataItemName.Contains("\""))
                     {
                         dataItemName = dataItemName.Replace("\"", "“");
@@ -547,7 +547,8 @@ where c.USERID='-1' and c.APPTYPE='EMPTY' and c.MENUID='-1' and lower(c.KEYCODE)
                         dataItemName = dataItemName.Replace(">", "”");
                     }
                     builder.AppendLine(string.Format("<DATA SNO=\"{0}\" SECTORCODE=\"{1}\" SECTORNAME=\"{2}\" UNITGBCODE=\"{3}\" UNITCODE=\"{4}\" UNITNAME=\"{5}\" SUBJCODE=\"{6}\" SUBJNAME=\"{7}\" DESUBJCODE=\"{8}\" DESUBJNAME=\"{9}\" ITEMCODE=\"{10}\" ITEMNAME=\"{11}\" PAYNO=\"{12}\" FUNDS=\"{13}\"/>",
-                        "0", dr["SECTORCODE"], dr["SECTORNAME"], dr["UNITGBCODE"], dr["UNITCODE"], dr["UNINAME"], dr["SUBJCODE"], dr["SUBJNAME"], dr["DESUBJCODE"], dr["DESUBJNAME"], dr["ITEMCODE"], dataItemName, dr["PAYNO"], dr["FUNDS"]));
+                        "0", dr["SECTORCODE"], SecurityElement.Escape(dr["SECTORNAME"].ToString()), dr["UNITGBCODE"], dr["UNITCODE"], SecurityElement.Escape(dr["UNINAME"].ToString()), dr["SUBJCODE"],
+                        SecurityElement.Escape(dr["SUBJNAME"].ToString()), dr["DESUBJCODE"], SecurityElement.Escape(dr["DESUBJNAME"].ToString()), dr["ITEMCODE"], SecurityElement.Escape(dataItemName), dr["PAYNO"], dr["FUNDS"]));
 
                 }
                 builder.AppendLine("</DIREQUANTUM>");
