@@ -450,8 +450,13 @@ namespace LANDANEX.RP.Tests
                 Screens.Click(form, "修改");
                 sheet.Cells[Row(form, 52510), Col(form, "DIGEST")].Text = "已修改";
                 sheet.Cells[Row(form, 52510), Col(form, "AMT")].Text = "150.00";
+                // a query declined while modifying leaves the payer account filled in from a changed zero-balance account
+                Screens.Click(form, "查询", Reply("放弃修改", "No"));
+                sheet.Cells[Row(form, 52510), Col(form, "DIREZEROACCOUNT")].Tag = DCServiceFactory.GetDCService().GetSingleElementItem("DIREBANK", 1202);
+                sheet.Cells[Row(form, 52510), Col(form, "DIREZEROACCOUNT")].Text = "[002]卫生局零余额账户";
                 Screens.Click(form, "保存");
-                Assert.Equal(new object[] { "已修改", 150m, "文华文具商店", 2411 }, new[] { Stored(52510)["DIGEST"], Stored(52510)["AMT"], Stored(52510)["RECINAME"], States(52510)[0] });
+                Assert.Equal(new object[] { "已修改", 150m, "文华文具商店", 2411, "农业银行城西支行" },
+                    new[] { Stored(52510)["DIGEST"], Stored(52510)["AMT"], Stored(52510)["RECINAME"], States(52510)[0], Stored(52510)["PAYBANKNAME"] });
 
                 Func<string[]> shown = () => Enumerable.Range(1, sheet.ColumnCount - 1).Where(c => sheet.Columns[c].Visible).Select(c => sheet.Cells[Row(form, 52510), c].Text).ToArray();
                 string[] beforeModify = shown();

@@ -303,11 +303,14 @@ where d.direpayid = {1} and (u.unitfunc='0' or u.unitfunc is null)", DVManageSer
                     QueryDetailVouchers(0);
                     BussnessForm.CurRow = 0;
                 }
-                FPMainVoucher.ActiveSheet.CellChanged += new SheetViewEventHandler(MainVoucher_CellChanged);
             }
             catch (Exception e)
             {
                 ShowErrorMsg("单据查询出现错误！", e);
+            }
+            finally
+            {
+                FPMainVoucher.ActiveSheet.CellChanged += new SheetViewEventHandler(MainVoucher_CellChanged);
             }
         }
 
