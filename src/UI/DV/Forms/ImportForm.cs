@@ -243,16 +243,16 @@ namespace LANDANEX.RP.UI.DV.Forms
                     count++;
                 }
 
+                // This commit runs only if no exception was thrown, before the success is reported.
+                // Rows already processed before a break are committed as well.
+                DBAccess.CommitTransaction();
+
                 // 输出统计信息
 
                 ShowInformationMsg("导入成功 " + count.ToString() +
                     "行数据！\r\n\r\n请执行查询操作查看已导入数据。");
 
                 this.Close();
-
-                // This commit runs only if no exception was thrown. Rows already processed before
-                // a break are committed as well.
-                DBAccess.CommitTransaction();
             }
             catch (Exception ex)
             {
