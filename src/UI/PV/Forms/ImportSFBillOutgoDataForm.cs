@@ -769,6 +769,8 @@ namespace LANDANEX.RP.UI.PV.Forms
                     bool success = false;
                     errMsg = "";
                     DoWFAction(newBillIdList, 366, out success, out errMsg);
+                    if (!success)
+                        throw new ApplicationException(errMsg);
 
                     //提交事物 
                     voucherDAL.CommitTranction();
