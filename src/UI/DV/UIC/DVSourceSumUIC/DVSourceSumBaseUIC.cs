@@ -1540,7 +1540,8 @@ where b.ccid={1}", this.dvManageService.Schema, i_ccid);
                                                 else
                                                     if (this.BussnessMainVoucherColumnInfos[i].DicColumn.DataType == "N")
                                                     {
-                                                        selectString.Append(this.FPMainVoucher.ActiveSheet.Cells[0, mainSourceVoucherSumColIndex].Tag);
+                                                        string mainId = Convert.ToString(this.FPMainVoucher.ActiveSheet.Cells[0, mainSourceVoucherSumColIndex].Tag);
+                                                        selectString.Append(mainId == "" ? "null" : mainId);
                                                         selectString.Append(" as ");
                                                         selectString.Append(this.BussnessMainVoucherColumnInfos[i].DicColumn.ColumnCode);
                                                         selectString.Append(",");
